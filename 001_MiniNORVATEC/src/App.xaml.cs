@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Mini_NORVATEC
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalsaTia.Converters {
+
+	/// <summary>
+	/// Currency type Euro, Dollar, or Pound
+	/// </summary>
+	public enum GameCurrencies { Euro, Dollar, Pound };
+}

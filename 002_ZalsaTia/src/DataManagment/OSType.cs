@@ -1,0 +1,7 @@
+namespace ZalsaTia.DataManagment {
+
+	/// <summary>
+	/// Enum of the supported operating systems
+	/// </summary>
+	public enum OSType { Windows, MacOSX }
+}

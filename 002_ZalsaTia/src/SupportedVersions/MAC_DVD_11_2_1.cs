@@ -1,0 +1,221 @@
+using ZalsaTia.Attributes;
+using ZalsaTia.DataManagment;
+using ZalsaTia.Offsets;
+using ZalsaTia.ProcessFunctions;
+using System;
+
+namespace ZalsaTia.SupportedVersions {
+
+    /// <summary>
+    /// Supported-version entry for the 11.2.1 DVD build. For AccessMethod.Method_1 the process
+    /// version string must be exactly "11.2.1f164510". For every method, the game date read from
+    /// CurrentDateTime must fall in years 2009 to 2199. For example, 2008 or 2200 rejects the
+    /// version.
+    /// </summary>
+    internal class MAC_DVD_11_2_1 : FMSupportedVersion {
+
+        //--------------------------------------------------------------------------
+        #region Constructor functions
+
+        /// <summary>
+        /// Default constructor. Sets the version data version
+        /// </summary>
+        public MAC_DVD_11_2_1() {
+            // Building the address table also runs the setters called on the offset types. Those
+            // groups take this version's layout as soon as an instance is created.
+            this.MemoryAddresses = new VersionMemoryAddresses();
+        }
+
+        #endregion
+
+        //--------------------------------------------------------------------------
+        #region Interface properties implementation
+
+        /// <summary>
+        /// The description of the operating system
+        /// </summary>
+        public OSType OperatingSystem { get { return OSType.MacOSX; } }
+
+        /// <summary>
+        /// The description of the game version
+        /// </summary>
+        public string Description { get { return "11.2.1 (164510) DVD"; } }
+
+        /// <summary>
+        /// The MD5 hash of the game unity3d file
+        /// </summary>
+        public string MD5 { get { return "ac08ff60ebe7e997bdd6a1a53a4b23a0"; } }
+
+        #endregion
+
+        //--------------------------------------------------------------------------
+        #region Interface methods implementation
+
+        /// <summary>
+        /// Checks if the provided process is supported by this version or not
+        /// </summary>
+        /// <param name="process">The process to be veryfied</param>
+        public bool SupportsProcess(GameProcess process, AccessMethod method) {
+			// check process version
+			if (method == AccessMethod.Method_1 && !process.VersionDescription.Equals("11.2.1f164510", StringComparison.InvariantCulture))
+				return false;
+
+            // try to read a date time to make sure this version of the program is supported
+            DateTime testDateTime = DataManagment.ProcessManager.ReadDateTime(this.MemoryAddresses.CurrentDateTime.Address);
+
+            // check the date to make sure we found the correct address
+            if (testDateTime.Year <= 2008 || testDateTime.Year >= 2200)
+                return false;
+
+            // if we get here then this data version is supported
+            return true;
+        }
+        /// <summary>
+        /// The memory adresses for this version of FM
+        /// </summary>
+        public FMObjectsMemoryAddresses MemoryAddresses { get; private set; }
+
+        #endregion
+
+        //--------------------------------------------------------------------------
+        #region Sub-classes
+
+        /// <summary>
+        /// All the memory addresses for this version of FM
+        /// </summary>
+        public class VersionMemoryAddresses : FMObjectsMemoryAddresses {
+
+            /// <summary>
+            /// Values and offset groups come first, then attribute shapes, then addresses. Each
+            /// Address is written onto an attribute created earlier in this constructor. Creating
+            /// an attribute after its address is set would replace the object and lose the address.
+            /// </summary>
+            public VersionMemoryAddresses() {
+
+                // values
+                this.PlayerValue = 0x34d3e88;
+                this.StaffValue = 0x1f2b8b4;
+                this.PlayerStaffValue = 0x1f815a4;
+                this.GamerValue = 0x1f37d94;
+                this.AgentValue = 0x1f7edc4;
+                // These two and the clause flags below are written through LeagueOffsets and
+                // PlayerClauseOffsets, not on this object.
+                LeagueOffsets.GROUP_COMPETITION_VALUE = 0x1e506ac;
+                LeagueOffsets.NORMAL_COMPETITION_VALUE = 0x1e460a4;
+                this.RightFinancesValue = 0x34da648;
+
+                PlayerClauseOffsets.flagAppearenceMoney = 0x1f70a3c;
+                PlayerClauseOffsets.flagPlayerBuyBack = 0x1f709f4;
+                PlayerClauseOffsets.flagSellOnClause = 0x1db3034;
+
+                // object offsets
+                KnowledgeOffsets.setFM_10_2_0();
+                // Each group takes the layout named by its setter, so groups mix layouts from
+                // 10.2.0 up to 11.2.1. Only player and team use the Mac 11.2.1 layout.
+                KitAndColoursOffsets.setFM_10_2_0();
+                SponsorOffsets.setFM_10_2_0();
+                PlayerOffsets.setMAC_FM_11_2_1();
+                TeamOffsets.setMAC_FM_11_2_1();
+                GamerOffsets.setFM_11_2_0();
+                ClubOffsets.setFM_11_1_0();
+                CountryOffsets.setFM_11_1_0();
+                InjuryOffsets.setFM_11_1_0();
+                ContractOffsets.setFM_11_0_0();
+                StaffOffsets.setFM_11_0_0();
+                FinancialOffsets.setFM_11_0_0();
+                PlayerClauseOffsets.setFM_11_0_0();
+                LeagueOffsets.setFM_11_0_0();
+                StadiumOffsets.setFM_11_0_0();
+                TransferOffsets.setFM_11_0_0();
+                PlayerStaffOffsets.setFM_11_0_0();
+                AgentOffsets.setFM_11_0_0();
+                TacticFamiliarityOffsets.setFM_11_0_0();
+
+
+                // setup main offsets
+                this.Awards = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Agreement = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Competitions = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Club = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Persons = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Team = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Injury = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.MediaSource = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.LocalRegion = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Weather = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+
+                // take the first value
+                this.Player = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
+
+                // new city
+                this.City = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Country = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.Continent = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+
+                // stadiun
+                this.Stadium = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+
+                // other info
+                this.CurrentDateTime = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
+                // ActiveObject skips 72 bytes before its 4-byte count.
+                this.ActiveObject = new MemoryAddressAttribute() { BytesToSkip = 72, CountLength = 4 };
+                this.RetireDates = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
+                this.TransfersInfo = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
+                this.TransfersDate = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
+                this.Language = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
+                this.LanguagesSpoken = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
+                // ClubsDebt skips 4 bytes, reads an 8-byte count and has LenghtAtSecondStep set.
+                this.ClubsDebt = new MemoryAddressAttribute() { BytesToSkip = 4, CountLength = 8, LenghtAtSecondStep = true };
+                this.Training = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
+
+                // game settings 
+                this.Agreement.Address = 0x2587990;
+                this.Competitions.Address = 0x258792c;
+                this.Club.Address = 0x2587928;
+                this.Persons.Address = 0x2587950;
+                this.Team.Address = 0x2587980;
+                this.Weather.Address = 0x2587984;
+                this.City.Address = 0x2587924;
+                this.Country.Address = 0x2587948;
+                this.Continent.Address = 0x2587930;
+                this.Injury.Address = 0x2587938;
+                this.LocalRegion.Address = 0x2587944;
+                this.MediaSource.Address = 0x2587964;
+                this.Stadium.Address = 0x2587974;
+                this.CurrentDateTime.Address = 0x2587ad8;
+                this.ActiveObject.Address = 0x231507c;
+                this.ClubsDebt.Address = 0x23151c0;
+                this.SaveGameOffset = 0x23071e8;
+                this.RetireDates.Address = 0x2317e30;
+                this.TransfersInfo.Address = 0x2318500;
+                this.TransfersDate.Address = 0x2318534;
+                this.Language.Address = 0x2587940;
+                this.LanguagesSpoken.Address = 0x2587af0;
+
+                // These later assignments are the ones in effect. Neighbours keep their order:
+                // Competitions is Club plus 4 (0x3db78f4 against 0x3db78f0), as in the first pass.
+                this.Agreement.Address = 0x3db7958;
+                this.Competitions.Address = 0x3db78f4;
+                this.Club.Address = 0x3db78f0;
+                this.Persons.Address = 0x3db7918;
+                this.Team.Address = 0x3db7948;
+                this.Weather.Address = 0x3db794c;
+                this.City.Address = 0x3db78ec;
+                this.Country.Address = 0x3db7910;
+                this.Continent.Address = 0x3db78f8;
+                this.Injury.Address = 0x3db7900;
+                this.LocalRegion.Address = 0x3db790c;
+                this.MediaSource.Address = 0x3db792c;
+                this.Stadium.Address = 0x3db793c;
+                // SupportsProcess reads its test date from this address.
+                this.CurrentDateTime.Address = 0x3db7a98;
+
+                // Replaces the SaveGameOffset set in the first pass.
+                this.SaveGameOffset = 0x3c0d7e0;
+            }
+        }
+
+        #endregion
+
+    }
+}
