@@ -14,10 +14,8 @@ using System.Windows.Media.Animation;
 using NORVATEC_Core;
 using System.Windows.Threading;
 using Mini_NORVATEC.windows;
-using NORVATEC_Core.Properties;
 using System.Windows.Interop;
 using ZalsaTia;
-using ZalsaTia.NORVATEC_Players;
 
 namespace Mini_NORVATEC
 {

@@ -196,7 +196,7 @@ namespace Mini_NORVATEC
         }
 
         /// <summary>
-        /// Returns true only when the game manager reports FMLoadedStatus.Yes. An NORVATEC_Exception
+        /// Returns true only when the game manager reports FMLoadedStatus.Loaded. An NORVATEC_Exception
         /// is shown to the user and counts as not loaded, so the worker tries again later. Other
         /// exception types are not caught here.
         /// </summary>
@@ -207,13 +207,13 @@ namespace Mini_NORVATEC
             {
                 this.fmDataContext = new FMGameData();
                 this.fmDataContext.wndProg = new wndProgressBarEmpty();
-                // Reads the game data through the map-file access method, with the progress window
+                // Reads the game data through the process access method, with the progress window
                 // set just above.
                 this.fmDataContext.LoadData(
                     453212,
-                    AccessMethod.From_Map_File,
+                    AccessMethod.Process,
                     "");
-                return (this.fmDataContext.gameManager.FMLoaded() == FMLoadedStatus.Yes);
+                return (this.fmDataContext.gameManager.FMLoaded() == FMLoadedStatus.Loaded);
             }
             catch (NORVATEC_Exception fm)
             {

@@ -9,6 +9,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Media.Animation;
 
 namespace Mini_NORVATEC
@@ -381,6 +382,28 @@ namespace Mini_NORVATEC
             // initItem sets index 0 again after this method returns, so the player list ends with
             // the same "Nothing" selection either way.
             combo.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Shows the Item's translated name and binds the text box to that attribute of the object
+        /// on screen (mainFrm.currentObject), two-way unless the Item is read-only. A cell with no
+        /// Item shows nothing.
+        /// </summary>
+        public void updateBindings()
+        {
+            BindingOperations.ClearBinding(txtValue, TextBox.TextProperty);
+            if (this.Item == null)
+            {
+                lblAttributeName.Content = "";
+                txtValue.Text = "";
+                return;
+            }
+            lblAttributeName.Content = this.Item.ToString();
+            txtValue.IsReadOnly = this.Item.ReadOnly;
+            Binding binding = new Binding(this.Item.AttributeName);
+            binding.Source = mainFrm.currentObject;
+            binding.Mode = this.Item.ReadOnly ? BindingMode.OneWay : BindingMode.TwoWay;
+            txtValue.SetBinding(TextBox.TextProperty, binding);
         }
 
         /// <summary>

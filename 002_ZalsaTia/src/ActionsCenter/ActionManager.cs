@@ -10,6 +10,7 @@ using ZalsaTia.ActionsCenter.XML;
 using NORVATEC_Core.Managers;
 using ZalsaTia.DataManagment;
 using ZalsaTia.GameObjects;
+using ZalsaTia.Offsets;
 
 namespace ZalsaTia.ActionsCenter
 {
@@ -289,7 +290,7 @@ namespace ZalsaTia.ActionsCenter
             // Returns an empty string when every action succeeded, or else one line per failed
             // action. Every action is attempted even after an earlier one fails, and completed
             // actions are not undone.
-            if (ObjectManager.DataLoaded == DataStatus.Loaded)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
 
                 ActionList al = getCommandActions(command);
@@ -326,7 +327,7 @@ namespace ZalsaTia.ActionsCenter
         /// <returns></returns>
         public static String doActions(String command, String extraArg)
         {
-            if (ObjectManager.DataLoaded == DataStatus.Loaded)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
 
                 ActionList al = getCommandActions(command);
@@ -367,7 +368,7 @@ namespace ZalsaTia.ActionsCenter
         /// <returns></returns>
         public static String doActions(String command, uint DestinationID)
         {
-            if (ObjectManager.DataLoaded == DataStatus.Loaded)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
 
                 ActionList al = getCommandActions(command);
@@ -411,7 +412,7 @@ namespace ZalsaTia.ActionsCenter
             // Staff or Gamer runs ClubStaffMembers and TeamStaffMembers, and Player or PlayerStaff
             // runs TeamPlayers. Actions that do not match keep success false and are listed as
             // failed too.
-            if (ObjectManager.DataLoaded == DataStatus.Loaded)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 ActionList al = getCommandActions(command);
                 StringBuilder sb = new StringBuilder();
@@ -477,7 +478,7 @@ namespace ZalsaTia.ActionsCenter
         /// <returns></returns>
         public static String doActions(String command, String extraArg, uint DestinationID)
         {
-            if (ObjectManager.DataLoaded == DataStatus.Loaded)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
 
                 ActionList al = getCommandActions(command);

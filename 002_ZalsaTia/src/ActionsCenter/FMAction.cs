@@ -7,7 +7,6 @@ using System.Reflection;
 
 using ZalsaTia.GameObjects;
 using ZalsaTia.DataManagment;
-using ZalsaTia.GraphicsGDRPlugin;
 
 using NORVATEC_Core.Managers;
 using System.Globalization;

@@ -38,6 +38,16 @@ namespace ZalsaTia.DataManagment {
 		/// </summary>
 		FMObjectsMemoryAddresses MemoryAddresses { get; }
 
+		/// <summary>
+		/// Checks that the in-game date read at this version's address is plausible
+		/// </summary>
+		bool HasValidGameDate();
+
+		/// <summary>
+		/// True for a version whose addresses were found at run time
+		/// </summary>
+		bool GenericVersion { get; }
+
 		#endregion
 
 	}

@@ -113,7 +113,7 @@ namespace ZalsaTia.DataManagment
                             {
                                 FMSupportedVersion v = (FMSupportedVersion)Activator.CreateInstance(type);
                                 supportedversions.AppendLine(v.Description);
-                                if (v.OperatingSystem != OS.WINDOWS) continue;
+                                if (v.OperatingSystem != OSType.Windows) continue;
                                 if (v.SupportsProcess(g, AccessMethod.File))
                                 {
                                     this.Version = v;
@@ -123,7 +123,7 @@ namespace ZalsaTia.DataManagment
                         }
                         catch (Exception e)
                         {
-                            System.Windows.MessageBox.Show(e.Message);
+                            showMessage(e.Message);
                         }
 
                     }
@@ -261,7 +261,7 @@ namespace ZalsaTia.DataManagment
                             try
                             {
                                 FMSupportedVersion v = (FMSupportedVersion)Activator.CreateInstance(type);
-                                if (v.OperatingSystem != OS.WINDOWS) continue;
+                                if (v.OperatingSystem != OSType.Windows) continue;
                                 supportedversions.AppendLine(v.Description);
                                 if (v.SupportsProcess(g, AccessMethod.Process))
                                 {
@@ -281,7 +281,7 @@ namespace ZalsaTia.DataManagment
                             }
                             catch (Exception e)
                             {
-                                System.Windows.MessageBox.Show(e.Message);
+                                showMessage(e.Message);
                             }
                         }
                     }
@@ -367,6 +367,16 @@ namespace ZalsaTia.DataManagment
             }
 
             return fmLoaded;
+        }
+
+        /// <summary>
+        /// Shows a message box. Kept in its own method so that loading runs where WPF is absent,
+        /// as long as no message needs showing.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void showMessage(string message)
+        {
+            System.Windows.MessageBox.Show(message);
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.IO;
 using ZalsaTia.GameObjects;
 using System.Reflection;
-using ZalsaTia.GameObjects.Contract;
 using ZalsaTia.Converters;
 using System.Windows;
 

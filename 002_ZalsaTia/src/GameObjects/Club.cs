@@ -10,9 +10,8 @@
 using System;
 using System.Collections.Generic;
 using ZalsaTia.DataManagment;
-using ZalsaTia.Extensions;
 using ZalsaTia.Offsets;
-using ZalsaTia.Global;
+using NORVATEC_Core.Helpers;
 
 
 namespace ZalsaTia.GameObjects

@@ -2,7 +2,6 @@ using ZalsaTia.Attributes;
 using ZalsaTia.Offsets;
 using ZalsaTia.DataManagment;
 using ZalsaTia.Converters;
-using ZalsaTia.Enums;
 using ZalsaTia;
 
 namespace ZalsaTia.GameObjects

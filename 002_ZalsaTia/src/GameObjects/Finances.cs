@@ -9,6 +9,7 @@ using System;
 using ZalsaTia.Converters;
 using ZalsaTia.DataManagment;
 using ZalsaTia.Offsets;
+using NORVATEC_Core.Helpers;
 
 namespace ZalsaTia.GameObjects
 {

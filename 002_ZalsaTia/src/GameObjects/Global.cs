@@ -79,7 +79,7 @@ namespace ZalsaTia.GameObjects
                     }
                     if (classID == version.MemoryAddresses.AgentValue)
                     {
-                        return new Agent(objAddress - AgentOffsets.PersonMemoryAddress);
+                        return new Agent(objAddress - AgentOffsets.AddressUsedInGame);
                     }
                     //else return nation / club object of a team address
                     if (ObjectManager.Teams.Where(a => a.MemoryAddress == objAddress).Count() > 0)
@@ -102,9 +102,9 @@ namespace ZalsaTia.GameObjects
                         return ObjectManager.Competitions.Where(a => a.MemoryAddress == objAddress).Single();
                     }
                     //else return officials
-                    if (ObjectManager.Officials.Where(a => a.PersonMemoryAddress == objAddress).Count() > 0)
+                    if (ObjectManager.Officials.Where(a => a.AddressUsedInGame == objAddress).Count() > 0)
                     {
-                        return ObjectManager.Officials.Where(a => a.PersonMemoryAddress == objAddress).Single();
+                        return ObjectManager.Officials.Where(a => a.AddressUsedInGame == objAddress).Single();
                     }
                     return null;
                 }

@@ -157,7 +157,7 @@ namespace ZalsaTia.GameObjects
                 // For a normal player the byte is cast straight to KitNumber.
                 if (PlayerType == KitPlayerType.NormalPlayer)
                     return (KitNumber)value;
-                else if (PlayerType == KitPlayerType.Goalkeeper)
+                else if (PlayerType == KitPlayerType.GoalKeeper)
                 {
                     // A goalkeeper's 0, 1 and 2 map to the goalkeeper home, away and third kits.
                     if (value == 0)

@@ -8,7 +8,6 @@
  */
 using System.Collections.Generic;
 using ZalsaTia.DataManagment;
-using ZalsaTia.Global;
 
 namespace ZalsaTia.GameObjects
 {

@@ -25,6 +25,15 @@ namespace ZalsaTia.GameObjects {
         }
 
         /// <summary>
+        /// The raw value at offset 0: the address of the team, or the ID it is matched against.
+        /// </summary>
+        public int ClubID {
+            get {
+                return ProcessManager.ReadInt32 ( MemoryAddress );
+            }
+        }
+
+        /// <summary>
         /// The day count is 16 bits, so it cannot hold more than 32767.
         /// </summary>
         public short DaysPassed {

@@ -2,7 +2,6 @@
  * Reads and writes a media type as a single byte at the object's own address.
  */
 using ZalsaTia.DataManagment;
-using ZalsaTia.Applications;
 
 namespace ZalsaTia.GameObjects
 {

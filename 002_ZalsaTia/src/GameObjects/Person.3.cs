@@ -8,7 +8,6 @@ using ZalsaTia.Offsets;
 using ZalsaTia.Attributes;
 using ZalsaTia.DataManagment;
 using ZalsaTia.Converters;
-using ZalsaTia.Enums;
 using ZalsaTia;
 using NORVATEC_Core.Managers;
 

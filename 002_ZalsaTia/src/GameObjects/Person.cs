@@ -13,6 +13,7 @@ using System.ComponentModel;
 using System.Linq;
 using ZalsaTia.DataManagment;
 using ZalsaTia.Offsets;
+using NORVATEC_Core.Helpers;
 
 namespace ZalsaTia.GameObjects
 {

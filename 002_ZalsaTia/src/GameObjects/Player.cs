@@ -18,11 +18,11 @@ using System.Text;
 using System.Xml;
 using ZalsaTia;
 using ZalsaTia.Attributes;
-using ZalsaTia.Collections;
 using ZalsaTia.Converters;
 using ZalsaTia.DataManagment;
 using ZalsaTia.Offsets;
 using ZalsaTia.Scouting;
+using NORVATEC_Core.Helpers;
 
 namespace ZalsaTia.GameObjects
 {
@@ -896,6 +896,17 @@ namespace ZalsaTia.GameObjects
             }
         }
 
+        /// <summary>
+        /// Gets the Positional Attributes from a player
+        /// </summary>
+        public virtual NewPositions NewPositions
+        {
+            get
+            {
+                return new NewPositions(AttributesAddress);
+            }
+        }
+
         [ShowInGUI(false)]
         public virtual PersonalityAttributes PersonalityAttributes
         {
@@ -953,7 +964,7 @@ namespace ZalsaTia.GameObjects
                     {
                         foreach (Clausule c in list)
                         {
-                            if (c.Type == ClausuleType.ClausuleMinimumFeeRelease) return c.Value;
+                            if (c.Type == ClausuleType.MinimumFeeRelease) return c.Value;
                         }
                         return -1;
                     }

@@ -16,6 +16,7 @@ namespace ZalsaTia.GameObjects
     using DataManagment;
     using Converters;
     using Offsets;
+    using NORVATEC_Core.Helpers;
 
     #endregion
 
@@ -52,7 +53,7 @@ namespace ZalsaTia.GameObjects
                 // PlayerStaffValue; a configured value of -1 turns the check off, and every record
                 // then counts as a player.
                 int ptr = ProcessManager.ReadInt32(this.MemoryAddress + PlayerStaffOffsets.PersonMemoryAddress);
-                int PlayerStaffValue = ZalsaTia.Global.version.MemoryAddresses.PlayerStaffValue;
+                int PlayerStaffValue = Global.version.MemoryAddresses.PlayerStaffValue;
                 if (PlayerStaffValue == -1 || ptr == PlayerStaffValue)
                 {
                     return true;
@@ -832,6 +833,11 @@ namespace ZalsaTia.GameObjects
         public override Positions Positions
         {
             get { return new Positions(AttributesAddress); }
+        }
+
+        public override NewPositions NewPositions
+        {
+            get { return new NewPositions(AttributesAddress); }
         }
 
         #endregion

@@ -11,10 +11,9 @@
 using System;
 using System.Collections.Generic;
 using ZalsaTia.Offsets;
-using ZalsaTia.Interfaces;
-using ZalsaTia.GameObjects.Attributes;
 using NORVATEC_Core.Managers;
 using ZalsaTia.DataManagment;
+using NORVATEC_Core.Helpers;
 
 namespace ZalsaTia.GameObjects
 {
@@ -612,6 +611,15 @@ namespace ZalsaTia.GameObjects
         public override string ToString()
         {
             return this.DisplayedName;
+        }
+
+        /// <summary>
+        /// The star ratings below under the names the window reads.
+        /// </summary>
+        [ShowInGUI(false)]
+        public StaffRating StaffRating
+        {
+            get { return new StaffRating(this); }
         }
 
         /// <summary>

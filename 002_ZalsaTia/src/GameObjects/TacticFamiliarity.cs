@@ -14,6 +14,11 @@ namespace ZalsaTia.GameObjects
         public TacticFamiliarity(int memoryAddress, int i) : base(memoryAddress) { this.index = i; }
 
         /// <summary>
+        /// The first slot of the table at memoryAddress.
+        /// </summary>
+        public TacticFamiliarity(int memoryAddress) : this(memoryAddress, 0) { }
+
+        /// <summary>
         /// Slot number added to every field offset. Index 0 reads the first byte of each run, and
         /// index 3 reads the fourth, e.g. Mentality at MemoryAddress + Mentality + 3. The index is
         /// not checked against the table's size.

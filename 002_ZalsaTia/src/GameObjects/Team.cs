@@ -10,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using ZalsaTia.DataManagment;
+using NORVATEC_Core.Helpers;
 
 namespace ZalsaTia.GameObjects
 {

@@ -1,10 +1,8 @@
 #region Using
 
 using System;
-using ZalsaTia.GameObjects.Collections;
 using ZalsaTia.Offsets;
 using ZalsaTia.GameObjects;
-using ZalsaTia.FileBrowsing;
 using ZalsaTia.DataManagment;
 
 #endregion

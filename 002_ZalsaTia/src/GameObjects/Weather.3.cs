@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ZalsaTia.GameObjects.Collections;
 using ZalsaTia.Offsets;
 using ZalsaTia.GameObjects;
-using ZalsaTia.FileBrowsing;
 using ZalsaTia.DataManagment;
 using NORVATEC_Core.Managers;
 

@@ -24,8 +24,21 @@ namespace ZalsaTia.Offsets
             AgentFeeDemands = 0x95;
             WillingnessToToutPlayers = 0x97;
             AddressUsedInGame = 0x9C;
+            PersonMemoryAddress = 0x9C;
             Id = 0xB0;
             Relations = 0x6C;
+        }
+
+        public static void setFM_12_0_1()
+        {
+            // No 12.x agent layout is known; the latest earlier one (11.0.0) applies.
+            setFM_11_0_0();
+        }
+
+        public static void setFM_12_1_0()
+        {
+            // No 12.x agent layout is known; the latest earlier one (11.0.0) applies.
+            setFM_11_0_0();
         }
 
         //Agent Personal Data
@@ -41,6 +54,8 @@ namespace ZalsaTia.Offsets
         public static byte AgentFeeDemands;
         public static byte WillingnessToToutPlayers;
         public static byte AddressUsedInGame;
+        // Same offset as AddressUsedInGame; setFM_11_0_0 assigns both.
+        public static byte PersonMemoryAddress;
         public static byte Id;
         public static byte Relations;
     }

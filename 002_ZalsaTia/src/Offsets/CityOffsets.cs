@@ -16,5 +16,10 @@ namespace ZalsaTia.Offsets
         public static byte Country = 0x24;        
         public static byte LocalRegion = 0x38;        
         public static byte Weather = 0x30;
+
+        public static void setFM12_0_1()
+        {
+            // No 12.x city layout is known; the initializer values stay.
+        }
     }
 }

@@ -24,5 +24,10 @@ namespace ZalsaTia.Offsets
         public static byte CountryNumber = 0x68;
         public static byte MatchAddress = 0x4;
         public static byte MatchNumber = 0x8;
+
+        public static void setFM_12_0_1()
+        {
+            // No 12.x continent layout is known; the initializer values stay.
+        }
     }
 }

@@ -83,6 +83,54 @@ namespace ZalsaTia.Offsets
             JobType = 0x72;
         }
 
+        public static void setFM_10_2_0()
+        {
+            PersonPointer = 16;
+            ClubPointer = 20;
+            Wages = 24;
+            ContractStarted = 32;
+            ContractExpiresDays = 40;
+            ContractExpiresYear = 42;
+            TeamStatus = 54;
+            Unhappy = 8;
+            TransferStatus = 56;
+            Happiness = 57;
+            SquadNumber = 58;
+            ContractType = 90;
+            AgreedPrice = 68;
+            JobType = 94;
+            Clausules = 64;
+        } // setFM_10_2_0
+
+        public static void setFM_11_0_0()
+        {
+            // Selecting this version also switches the unhappiness table, so callers need not
+            // select it separately.
+            PlayerUnhappinessOffsets.setFM_11_0_0();
+
+            PersonPointer = 4;
+            ClubPointer = 8;
+            Wages = 12;
+            ContractStarted = 20;
+            ContractExpiresDays = 28;
+            ContractExpiresYear = 30;
+            TeamStatus = 42;
+            Unhappy = 60;
+            TransferStatus = 44;
+            Happiness = 45;
+            SquadNumber = 46;
+            ContractType = 98;
+            AgreedPrice = 76;
+            JobType = 102;
+            AppearanceBonus = 80;
+            Bonus = 80;
+            GoalBonus = 84;
+            CleanSheetBonus = 88;
+            Clausules = 72;
+            BonusValue = 4;
+            BonusType = 8;
+        } // setFM_11_0_0
+
         /// <summary>
         /// Each value is added to a contract's base address, so with a contract at 0x1000 Wages
         /// lies at 0x100C. The byte type limits every offset here to 0..255.
@@ -92,6 +140,9 @@ namespace ZalsaTia.Offsets
         public static byte Wages = 0x0C;
         public static byte ContractStarted = 0x14;
         public static byte ContractExpires = 0x1C;
+        // Only setFM_10_2_0 and setFM_11_0_0 assign these two.
+        public static byte ContractExpiresDays = 28;
+        public static byte ContractExpiresYear = 30;
         public static byte TeamStatus = 0x2A;
         public static byte Unhappy = 0x30;
         public static byte TransferStatus = 0x38;

@@ -16,6 +16,7 @@ namespace ZalsaTia.Offsets
         Loaded,
         NotLoaded,
         AmbiguousVersion,
-        WrongGameVersion
+        WrongGameVersion,
+        Loaded_But_Without_Players
     }
 }

@@ -8,6 +8,60 @@ namespace ZalsaTia.Offsets
 {
     public sealed class FinancialOffsets
     {        
+        public static void setDefaultValues()
+        {
+            Balance = 4;
+            EmbargoStartDate = 64;
+            EmbargoEndDate = 72;
+            SugarDaddy = 52;
+            SugarDaddyIncresesInitialFinances = 53;
+            RemainingTransferBudget = 80;
+            SeasonTransferBudget = 84;
+            TransferRevenueMadeAvailable = 88;
+            WageBudget = 204;
+            Wage = 188;
+            WageBudgetUsed = 212;
+            YoungWageBudget = 280;
+        } // setDefaultValues
+
+        public static void setFM_10_2_0()
+        {
+            Balance = 4;
+            EmbargoStartDate = 64;
+            EmbargoEndDate = 72;
+            SugarDaddy = 52;
+            SugarDaddyIncresesInitialFinances = 53;
+            // The transfer and wage fields sit 8 bytes later than the defaults: 80 becomes 88, 204
+            // becomes 212.
+            RemainingTransferBudget = 88;
+            SeasonTransferBudget = 92;
+            TransferRevenueMadeAvailable = 96;
+            WageBudget = 212;
+            Wage = 196;
+            WageBudgetUsed = 220;
+            YoungWageBudget = 288;
+            CorporateFacilities = 56;
+        } // setFM_10_2_0
+
+        public static void setFM_11_0_0()
+        {
+            // Compared with the defaults, SugarDaddy moves by 4 (52 to 56) and the transfer and
+            // wage fields by 12 (80 to 92, 188 to 200, 280 to 292).
+            Balance = 4;
+            SugarDaddy = 56;
+            SugarDaddyIncresesInitialFinances = 57;
+            CorporateFacilities = 60;
+            EmbargoStartDate = 68;
+            EmbargoEndDate = 76;
+            RemainingTransferBudget = 92;
+            SeasonTransferBudget = 96;
+            TransferRevenueMadeAvailable = 100;
+            Wage = 200;
+            WageBudget = 216;
+            WageBudgetUsed = 224;
+            YoungWageBudget = 292;
+        } // setFM_11_0_0
+
         public static void setFM_12_0_1()
         {
             Balance = 0x04;

@@ -141,5 +141,17 @@ namespace ZalsaTia.Offsets
             InternationalGoals = 326;
             U21InternationalGoals = 327;
         } // setFM_11_2_0
+
+        public static void setFM_12_0_1()
+        {
+            // No 12.x manager layout is known; the latest earlier one (11.2.0) applies.
+            setFM_11_2_0();
+        } // setFM_12_0_1
+
+        public static void setFM_12_1_0()
+        {
+            // No 12.x manager layout is known; the latest earlier one (11.2.0) applies.
+            setFM_11_2_0();
+        } // setFM_12_1_0
     }
 }

@@ -75,4 +75,15 @@ namespace ZalsaTia.Offsets
             ExtraDays = 54;
         }
     }
+
+    /// <summary>
+    /// Offsets into a player's injury entry. No version method changes them, so they are the same
+    /// in every build.
+    /// </summary>
+    public sealed class PlayerInjuryOffsets
+    {
+        public static byte MinimumDays = 8;
+        public static byte ExtraDays = 10;
+        public static byte Treatment = 15;
+    }
 }

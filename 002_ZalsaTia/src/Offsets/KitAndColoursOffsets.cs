@@ -43,5 +43,11 @@ namespace ZalsaTia.Offsets
             PlayerType = 35;
             KitType = 36;
         } // setFM_10_2_0
+
+        public static void setFM_12_0_1()
+        {
+            // No 12.x kit layout is known; the latest earlier one (10.2.0) applies.
+            setFM_10_2_0();
+        } // setFM_12_0_1
     }
 }

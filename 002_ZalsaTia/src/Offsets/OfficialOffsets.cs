@@ -12,6 +12,8 @@ namespace ZalsaTia.Offsets
         #region BaseOffsets
 
         public static short PersonMemoryAddress = 228;
+        // No setter assigns this; it keeps 0x94 in every version.
+        public static byte AddressUsedInGame = 0x94;
         public static short SkillsAdress = 8;
 
         public static short Reputation = 132;

@@ -31,6 +31,12 @@ namespace ZalsaTia.Offsets
             BuyBack_ValueAddress = 0x08;
         }
 
+        public static void setFM_12_0_1()
+        {
+            // No 12.x clause layout is known; the latest earlier one (11.0.0) applies.
+            setFM_11_0_0();
+        }
+
         //Shared
         public static byte PlayerUID = 0x04;
         //Address of Appearence or Victory

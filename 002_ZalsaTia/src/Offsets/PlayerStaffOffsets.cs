@@ -142,6 +142,18 @@ namespace ZalsaTia.Offsets
             PersonMemoryAddress = 0x174;
         }
 
+        public static void setFM_12_0_1()
+        {
+            // No 12.x player-staff layout is known; the latest earlier one (11.0.0) applies.
+            setFM_11_0_0();
+        }
+
+        public static void setFM_12_1_0()
+        {
+            // No 12.x player-staff layout is known; the latest earlier one (11.0.0) applies.
+            setFM_11_0_0();
+        }
+
         //Shared
         public static short PersonMemoryAddress = 0x15C;
         /// <summary>
@@ -187,6 +199,11 @@ namespace ZalsaTia.Offsets
         public static short SkinColour = 0;
         //------------------------
         public static short DateJoinedCountry = 0;
+        /// <summary>
+        /// No player-staff offset of its own: the join date is read at the player layout's
+        /// offset, so it follows whichever PlayerOffsets setter ran last.
+        /// </summary>
+        public static short DateJoinedClub { get { return PlayerOffsets.DateJoinedClub; } }
         /// <summary>
         /// 0 until setFM_10_2_0 (0x90) or setFM_11_0_0 (0xA8) assigns it. setDefaultValues does not
         /// reset it.

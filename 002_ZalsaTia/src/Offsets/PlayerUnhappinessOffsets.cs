@@ -14,6 +14,14 @@ namespace ZalsaTia.Offsets
         public static byte Type;
 
 
+        public static void setFM_11_0_0()
+        {
+            InitDate = 0x04;
+            EndDate = 0x0C;
+            Reason = 0x010;
+            Type = 0x019;
+        }
+
         public static void setFM_12_0_1()
         {
             InitDate = 0x04;

@@ -29,6 +29,12 @@ namespace ZalsaTia.Offsets
             PitchCondition = 0xDC;
         }
 
+        public static void setFM_12_0_1()
+        {
+            // No 12.x stadium layout is known; the latest earlier one (11.0.0) applies.
+            setFM_11_0_0();
+        }
+
         public static byte ID = 0x14;
         public static byte Name = 0x1C;
         public static byte Location = 0x20;

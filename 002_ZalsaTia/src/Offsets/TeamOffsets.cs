@@ -161,6 +161,18 @@ namespace ZalsaTia.Offsets
             CountryTeamLength = 0x1e0;
         }
 
+        public static void setFM_12_0_1()
+        {
+            // No 12.x team layout is known; the latest earlier one (11.2.0) applies.
+            setFM_11_2_0();
+        }
+
+        public static void setMAC_FM_12_0_1()
+        {
+            // No 12.x Mac team layout is known; the latest earlier Mac one (11.2.1) applies.
+            setMAC_FM_11_2_1();
+        }
+
         //Shared
         public static byte Id = 0x14;
         public static byte ClubAddress = 0x1C;

@@ -295,6 +295,11 @@ namespace ZalsaTia.Scouting
             GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WG));
             GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WM));
 
+            // The built-in weights need their maxima as much as loaded ones do.
+            foreach (GeneralPosition pos in GeneralPositions)
+            {
+                pos.calculateMaxs();
+            }
             }
 
         }

@@ -8,7 +8,7 @@ namespace ZalsaTia.StaticObjects
     /// Each value defaults to zero and may hold anything from -128 to 127, because nothing here
     /// limits the range.
     /// </summary>
-    public class Positions
+    public class NewPositions
     {
         public sbyte Sweeper { get; set; }
 

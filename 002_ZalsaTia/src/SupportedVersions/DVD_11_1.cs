@@ -47,7 +47,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(GameProcess process, AccessMethod method)
         {
-            if (method == AccessMethod.External)
+            if (method == AccessMethod.Process)
             {
                 if (!process.VersionDescription.Equals("11.1.0f157094", StringComparison.InvariantCulture))
                     return false;
@@ -67,6 +67,9 @@ namespace ZalsaTia.SupportedVersions
         /// Assigned once, in the constructor.
         /// </summary>
         public FMObjectsMemoryAddresses MemoryAddresses { get; private set; }
+        // SupportsProcess already checks the in-game date for this build.
+        public bool HasValidGameDate() { return true; }
+        public bool GenericVersion { get { return false; } }
 
         #endregion
 

@@ -38,7 +38,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(GameProcess process, AccessMethod method)
         {
-            if (method == AccessMethod.External)
+            if (method == AccessMethod.Process)
             {
                 // External access requires the file version to equal "11.1.1f158038" exactly.
                 if (!process.VersionDescription.Equals("11.1.1f158038", StringComparison.InvariantCulture))
@@ -55,6 +55,12 @@ namespace ZalsaTia.SupportedVersions
         }
 
         public FMObjectsMemoryAddresses MemoryAddresses { get; private set; }
+
+        // SupportsProcess already checks the in-game date for this build.
+
+        public bool HasValidGameDate() { return true; }
+
+        public bool GenericVersion { get { return false; } }
 
         #endregion
 

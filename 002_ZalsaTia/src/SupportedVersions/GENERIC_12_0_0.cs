@@ -316,7 +316,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(ZalsaTia.ProcessFunctions.GameProcess process, ZalsaTia.ProcessFunctions.AccessMethod method)
         {
-            if (method == ZalsaTia.ProcessFunctions.AccessMethod.Fast)
+            if (method == ZalsaTia.ProcessFunctions.AccessMethod.Process)
             {
                 if (!process.VersionDescription.Equals(_version, StringComparison.InvariantCulture))
                 {

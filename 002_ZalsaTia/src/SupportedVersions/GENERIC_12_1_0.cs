@@ -14,7 +14,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Text;
 using ZalsaTia.DataManagment;
-using ZalsaTia.Commands;
 using ZalsaTia.Attributes;
 using System.Windows.Media.Animation;
 using ZalsaTia.ProcessFunctions;
@@ -79,7 +78,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(GameProcess process, AccessMethod method)
         {
-            if (method == AccessMethod.Direct)
+            if (method == AccessMethod.Process)
             {
                 if (!process.VersionDescription.Equals(this._version, StringComparison.InvariantCulture))
                     return false;

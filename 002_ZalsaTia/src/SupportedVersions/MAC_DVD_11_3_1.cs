@@ -7,7 +7,7 @@ using System;
 namespace ZalsaTia.SupportedVersions {
 
     /// <summary>
-    /// Supported-version entry for the 11.3 build. For AccessMethod.Method_1 the version string
+    /// Supported-version entry for the 11.3 build. For AccessMethod.Process the version string
     /// must be exactly "11.3.0f193246". For every method, the date read from CurrentDateTime must
     /// fall in years 2009 to 2199.
     /// </summary>
@@ -56,7 +56,7 @@ namespace ZalsaTia.SupportedVersions {
         /// <param name="process">The process to be veryfied</param>
         public bool SupportsProcess(GameProcess process, AccessMethod method) {
 			// check process version
-			if (method == AccessMethod.Method_1 && !process.VersionDescription.Equals("11.3.0f193246", StringComparison.InvariantCulture))
+			if (method == AccessMethod.Process && !process.VersionDescription.Equals("11.3.0f193246", StringComparison.InvariantCulture))
 				return false;
 
             // try to read a date time to make sure this version of the program is supported
@@ -73,6 +73,9 @@ namespace ZalsaTia.SupportedVersions {
         /// The memory adresses for this version of FM
         /// </summary>
         public FMObjectsMemoryAddresses MemoryAddresses { get; private set; }
+        // SupportsProcess already checks the in-game date for this build.
+        public bool HasValidGameDate() { return true; }
+        public bool GenericVersion { get { return false; } }
 
         #endregion
 

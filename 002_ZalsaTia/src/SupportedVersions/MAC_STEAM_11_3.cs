@@ -38,7 +38,7 @@ namespace ZalsaTia.SupportedVersions
         {
             // Only the Compatible method demands an exact, case-sensitive match of the build
             // string. Any other method relies on the date check alone.
-            if (method == AccessMethod.Compatible && !process.VersionDescription.Equals("11.3.0f178581", StringComparison.InvariantCulture))
+            if (method == AccessMethod.Process && !process.VersionDescription.Equals("11.3.0f178581", StringComparison.InvariantCulture))
                 return false;
             // The date is read at this edition's address even when the build string was not
             // checked, so a wrong match is caught only by an implausible year.
@@ -51,6 +51,12 @@ namespace ZalsaTia.SupportedVersions
         }
 
         public FMObjectsMemoryAddresses MemoryAddresses { get; private set; }
+
+        // SupportsProcess already checks the in-game date for this build.
+
+        public bool HasValidGameDate() { return true; }
+
+        public bool GenericVersion { get { return false; } }
 
         /// <summary>
         /// Defines memory addresses to be used in this class

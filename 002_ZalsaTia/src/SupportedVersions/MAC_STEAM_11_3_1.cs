@@ -42,7 +42,7 @@ namespace ZalsaTia.SupportedVersions
         {
             // Only the Compatible method demands an exact, case-sensitive match of the build
             // string. Any other method falls through to the date check alone.
-            if (method == AccessMethod.Compatible && !process.VersionDescription.Equals("11.3.0f193246", StringComparison.InvariantCulture))
+            if (method == AccessMethod.Process && !process.VersionDescription.Equals("11.3.0f193246", StringComparison.InvariantCulture))
                 return false;
             // check if current date lies uppon the supported range
             DateTime d = ProcessManager.ReadDateTime(MemoryAddresses.CurrentDateTime.Address);
@@ -54,6 +54,12 @@ namespace ZalsaTia.SupportedVersions
         }
 
         public FMObjectsMemoryAddresses MemoryAddresses { get; private set; }
+
+        // SupportsProcess already checks the in-game date for this build.
+
+        public bool HasValidGameDate() { return true; }
+
+        public bool GenericVersion { get { return false; } }
 
         /// <summary>
         /// Defines memory addresses to be used in this class

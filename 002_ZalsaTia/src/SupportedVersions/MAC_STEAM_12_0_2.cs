@@ -40,7 +40,7 @@ namespace ZalsaTia.SupportedVersions
             // The suffix test uses InvariantCulture, which is culture-insensitive but not ordinal.
             // A description ending in "12.0.2f230117" passes, and one ending in "12.0.1f230117"
             // makes the method return false.
-            if (method == AccessMethod.Externally && !process.VersionDescription.EndsWith("12.0.2f230117", StringComparison.InvariantCulture))
+            if (method == AccessMethod.Process && !process.VersionDescription.EndsWith("12.0.2f230117", StringComparison.InvariantCulture))
                 return false;
 
             return true;

@@ -9,7 +9,6 @@
 using System;
 using ZalsaTia.Attributes;
 using ZalsaTia.DataManagment;
-using ZalsaTia.Interfaces;
 using ZalsaTia.Offsets;
 using ZalsaTia.ProcessFunctions;
 
@@ -55,7 +54,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(ZalsaTia.ProcessFunctions.GameProcess process, AccessMethod method)
         {
-            if (method == AccessMethod.Injection)
+            if (method == AccessMethod.Process)
             {
                 if (!process.VersionDescription.EndsWith("12.0.3f231654", StringComparison.InvariantCulture))
                 {

@@ -12,9 +12,6 @@ using ZalsaTia.DataManagment;
 using System;
 using ZalsaTia.Attributes;
 using ZalsaTia.ProcessFunctions;
-using ZalsaTia.FifaStructures;
-using ZalsaTia.ExtendedEditors.TypeEditor;
-using ZalsaTia.GameConnector;
 using System.ComponentModel;
 using System.Drawing.Design;
 using ZalsaTia.Offsets;
@@ -60,7 +57,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(ProcessFunctions.GameProcess process, ProcessFunctions.AccessMethod method)
         {
-            if (method == AccessMethod.KEYSTROKE)
+            if (method == AccessMethod.Process)
             {
                 if (!process.VersionDescription.Equals("12.0.2f230282",StringComparison.InvariantCulture))
                     return false;

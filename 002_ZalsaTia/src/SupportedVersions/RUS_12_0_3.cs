@@ -45,7 +45,7 @@ namespace ZalsaTia.SupportedVersions
         {
             // Only kernel access checks the build string, and the match must be exact and
             // case-sensitive; any other access method is accepted for any process.
-            if (method == AccessMethod.Kernel && !process.VersionDescription.Equals("12.0.3f231880", StringComparison.InvariantCulture))
+            if (method == AccessMethod.Process && !process.VersionDescription.Equals("12.0.3f231880", StringComparison.InvariantCulture))
             {
                 return false;
             }

@@ -8,14 +8,12 @@
  * record kinds to the 12.1.0 layouts.
  */
 using ZalsaTia.ProcessFunctions;
-using ZalsaTia.FifaStructures;
 using ZalsaTia.DataManagment;
 using ZalsaTia.Offsets;
 using ZalsaTia.Attributes;
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using ZalsaTia.ExtendedEditors.TypeEditor;
 
 namespace ZalsaTia.SupportedVersions
 {
@@ -58,7 +56,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(ProcessFunctions.GameProcess process, ProcessFunctions.AccessMethod method)
         {
-            if (method == AccessMethod.KEYSTROKE)
+            if (method == AccessMethod.Process)
             {
                 if (!process.VersionDescription.Equals("12.1.1f244112",StringComparison.InvariantCulture))
                     return false;

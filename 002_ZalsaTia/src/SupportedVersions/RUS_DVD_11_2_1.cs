@@ -36,7 +36,7 @@ namespace ZalsaTia.SupportedVersions
             // Other access methods skip the string test and rely on the date test alone. The
             // comparison is exact and case-sensitive. Because of the short-circuit,
             // VersionDescription is read only for this method, and a null value would throw.
-            if(method == AccessMethod.ReadWriteprocessMemory && !process.VersionDescription.Equals("11.2.1f164522", StringComparison.InvariantCulture))
+            if(method == AccessMethod.Process && !process.VersionDescription.Equals("11.2.1f164522", StringComparison.InvariantCulture))
                 return false;
             
             // Reads at this build's fixed date address. In another build that spot holds other
@@ -51,6 +51,12 @@ namespace ZalsaTia.SupportedVersions
         }
         
         public FMObjectsMemoryAddresses MemoryAddresses { get; private set;}
+        
+        // SupportsProcess already checks the in-game date for this build.
+        
+        public bool HasValidGameDate() { return true; }
+        
+        public bool GenericVersion { get { return false; } }
 
         /// <summary>
         /// Fixed addresses and structure layouts for this build only. Making an instance also runs

@@ -35,7 +35,7 @@ namespace ZalsaTia.SupportedVersions
             // The expected string separates the build number with 'f', not the '.' used in
             // Description. Other access methods skip this test. The comparison is exact and
             // case-sensitive, and a null VersionDescription would throw here.
-            if(method == AccessMethod.ReadWriteprocessMemory && !process.VersionDescription.Equals("11.1.0f157094", StringComparison.InvariantCulture))
+            if(method == AccessMethod.Process && !process.VersionDescription.Equals("11.1.0f157094", StringComparison.InvariantCulture))
                 return false;
             
             // Reads at this build's fixed date address. In another build that spot holds other
@@ -50,6 +50,12 @@ namespace ZalsaTia.SupportedVersions
         }
         
         public FMObjectsMemoryAddresses MemoryAddresses { get; private set;}
+        
+        // SupportsProcess already checks the in-game date for this build.
+        
+        public bool HasValidGameDate() { return true; }
+        
+        public bool GenericVersion { get { return false; } }
 
         /// <summary>
         /// Fixed addresses and structure layouts for this build only. Making an instance also runs

@@ -267,7 +267,7 @@ namespace ZalsaTia.SupportedVersions
         {
             // This is a case-sensitive full match. A CheatEngine process of any other build is
             // rejected before any memory is read.
-            if (method == AccessMethod.CheatEngine && !process.VersionDescription.Equals("11.2.1f164501", StringComparison.InvariantCulture))
+            if (method == AccessMethod.Process && !process.VersionDescription.Equals("11.2.1f164501", StringComparison.InvariantCulture))
             {
                 return false;
             }
@@ -289,6 +289,10 @@ namespace ZalsaTia.SupportedVersions
             get;
             private set;
         }
+
+        // SupportsProcess already checks the in-game date for this build.
+        public bool HasValidGameDate() { return true; }
+        public bool GenericVersion { get { return false; } }
 
     }
 

@@ -54,7 +54,7 @@ namespace ZalsaTia.SupportedVersions
         /// </summary>
         public bool SupportsProcess(GameProcess process, AccessMethod method)
         {
-            if (method == AccessMethod.OpenProcess)
+            if (method == AccessMethod.Process)
             {
                 if (!process.VersionDescription.Equals("12.0.4f233639", StringComparison.InvariantCulture))
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalsaTia.Databases.Local;
 using ZalsaTia.GameObjects;
 using System.Reflection;
 using NORVATEC_Core.Managers;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using NORVATEC_Core.Databases.Attributes;
-using NORVATEC_Core.Databases.Staff;
 
 namespace ZalsaTia.WonderKid_Generator
 {
