@@ -153,7 +153,7 @@ namespace Mini_NORVATEC
             combo.Items.Add(new AttrbiuteItem("ID", type, true));
             combo.Items.Add(new AttrbiuteItem("FirstName", type,true));
             combo.Items.Add(new AttrbiuteItem("LastName", type,true));
-            combo.Items.Add(new AttrbiuteItem("NickName", type,true));
+            combo.Items.Add(new AttrbiuteItem("Nickname", type,true));
             combo.Items.Add(new AttrbiuteItem("IsRegen", type, true));
             combo.Items.Add(new AttrbiuteItem("Age", type, true));
             combo.Items.Add(new AttrbiuteItem("Born", type, true));
@@ -221,10 +221,10 @@ namespace Mini_NORVATEC
             combo.Items.Add(new AttrbiuteItem("StaffPersonality.Adaptability", type));
             combo.Items.Add(new AttrbiuteItem("StaffPersonality.Ambition", type));
             combo.Items.Add(new AttrbiuteItem("StaffPersonality.Controversy", type));
-            combo.Items.Add(new AttrbiuteItem("StaffPersonality.Determination", type));
+            combo.Items.Add(new AttrbiuteItem("StaffMentalAttributes.Determination", type));
             combo.Items.Add(new AttrbiuteItem("StaffPersonality.Loyalty", type));
             combo.Items.Add(new AttrbiuteItem("StaffPersonality.Pressure", type));
-            combo.Items.Add(new AttrbiuteItem("StaffPersonality.Professionalism", type));
+            combo.Items.Add(new AttrbiuteItem("StaffPersonality.Professional", type));
             combo.Items.Add(new AttrbiuteItem("StaffPersonality.Sportsmanship", type));
             combo.Items.Add(new AttrbiuteItem("StaffPersonality.Temperament", type));
 
@@ -273,8 +273,8 @@ namespace Mini_NORVATEC
             combo.Items.Add(new AttrbiuteItem("DisplayedName", type,true));
             combo.Items.Add(new AttrbiuteItem("FirstName", type,true));
             combo.Items.Add(new AttrbiuteItem("LastName", type,true));
-            // Spelled "Nickname" here but "NickName" in the staff list. The name is used as-is in
-            // the translation key and in EditMode's case-insensitive comparison.
+            // The name is used as-is in the translation key and in EditMode's case-insensitive
+            // comparison.
             combo.Items.Add(new AttrbiuteItem("Nickname", type,true));
             // Born is editable for players, while Age, shown next, is read-only. In the staff list
             // both are read-only.

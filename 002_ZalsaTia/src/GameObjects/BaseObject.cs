@@ -229,9 +229,8 @@ namespace ZalsaTia.GameObjects
                 return true;
             }
 
-            // Only an argument whose runtime type is exactly BaseObject reaches the address check;
-            // an instance of a derived type returns false here, even with the same address.
-            if (obj.GetType() != typeof(BaseObject))
+            // Any game object, of whatever derived type, is compared by its address.
+            if (!(obj is BaseObject))
             {
                 return false;
             }
