@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Xunit;
+using ZalsaTia.GameObjects;
+
+namespace ZalsaTia.Tests
+{
+    public class WindowAttributeListsTests
+    {
+        // The attribute paths that the window's cells offer, read from its source as it stands.
+        private static List<string> PathsOffered(string listMethod)
+        {
+            string source = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "..", "..", "001_MiniNORVATEC", "src", "userAttributeItem.xaml.cs"));
+            int start = source.IndexOf("void " + listMethod + "()");
+            int end = source.IndexOf("\n        }", start);
+            List<string> paths = new List<string>();
+            foreach (Match m in Regex.Matches(source.Substring(start, end - start), "new AttrbiuteItem\\(\"([^\"]+)\""))
+                paths.Add(m.Groups[1].Value);
+            return paths;
+        }
+
+        [Theory]
+        [InlineData("fillCombo_Players", typeof(Player))]
+        [InlineData("fillCombo_Coach", typeof(Staff))]
+        public void EveryPathTheWindowOffersResolvesOnItsObject(string listMethod, Type objectType)
+        {
+            List<string> paths = PathsOffered(listMethod);
+            Assert.NotEmpty(paths);
+            foreach (string path in paths)
+            {
+                Type type = objectType;
+                foreach (string name in path.Split('.'))
+                {
+                    PropertyInfo property = type.GetProperty(name);
+                    Assert.True(property != null, path + " does not resolve on " + objectType.Name);
+                    type = property.PropertyType;
+                }
+            }
+        }
+    }
+}
