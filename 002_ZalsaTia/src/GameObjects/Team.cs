@@ -85,15 +85,15 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                // The count is read through GetNumberOfObjects at the NumberOfPlayers offset with
-                // 4 as the width, the same step Players and SwapPlayer use between entries.
-                return ProcessManager.GetNumberOfObjects(MemoryAddress + Offsets.TeamOffsets.NumberOfPlayers, 4);
+                // The squad list's header starts at PlayersAddress (NumberOfPlayers is its end
+                // pointer); entries are 4 bytes, the same step Players and SwapPlayer use.
+                return ProcessManager.GetNumberOfObjects(MemoryAddress + Offsets.TeamOffsets.PlayersAddress, 4);
             }
             set
             {
                 // The cast to byte wraps large counts, for example 260 is written as 4, and only
                 // the count changes, not the array it describes.
-                ProcessManager.SetNumberOfObjects(MemoryAddress + Offsets.TeamOffsets.NumberOfPlayers, (byte)value, 4);
+                ProcessManager.SetNumberOfObjects(MemoryAddress + Offsets.TeamOffsets.PlayersAddress, (byte)value, 4);
             }
         }
 
