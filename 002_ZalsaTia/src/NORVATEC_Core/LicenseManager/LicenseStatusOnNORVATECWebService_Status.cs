@@ -7,7 +7,6 @@ namespace NORVATEC_Core.LicenseManager
     public enum LicenseStatusOnNORVATECWebService_Status
     {
         Invalid = 0,
-        Valid = 1,
-        Expired = 2
+        Valid = 1
     }
 }
