@@ -534,10 +534,11 @@ namespace ZalsaTia.ActionsCenter
             try
             {
                 // exoprtCommandToXML catches its own exceptions and shows a message, so one
-                // failing preset does not stop the loop.
+                // failing preset does not stop the loop. Each preset gets its own file in the
+                // folder path, named after its command, which loadAllPresets reads back.
                 foreach (KeyValuePair<string, ActionManagerExporter> kvp in Actions)
                 {
-                    exoprtCommandToXML(path, kvp.Value.Command);
+                    exoprtCommandToXML(Path.Combine(path, kvp.Value.Command + ".xml"), kvp.Value.Command);
                 }
             }
             catch (Exception e1)

@@ -61,11 +61,13 @@ namespace ZalsaTia.FileIO
                 {
                     // Only classes whose direct base type is BaseObject, or PlayerRating itself,
                     // are expanded one level. Each writes its property name as a section line,
-                    // followed by that object's byte and sbyte values.
+                    // followed by that object's byte and sbyte values; an absent object, such as
+                    // the injury of a fit player, leaves the section empty.
                     if (prop.PropertyType.IsClass && (prop.PropertyType.BaseType == typeof(BaseObject) || prop.PropertyType == typeof(NORVATEC.GameClasses.PlayerRating)))
                     {
                         writer.Write("\n" + prop.Name);
                         object subObj = prop.GetValue(obj, null);
+                        if (subObj != null)
                         foreach (PropertyInfo subProp in prop.PropertyType.GetProperties())
                         {
                             if (subProp.PropertyType.Name == "Byte" || subProp.PropertyType.Name == "SByte")

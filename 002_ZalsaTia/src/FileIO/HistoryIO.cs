@@ -39,13 +39,13 @@ namespace ZalsaTia.FileIO
 
                 if (playerPath != "")
                 {
-                    // The culture is switched only while the date is formatted, so file names
-                    // follow one fixed pattern whatever the user's locale;
-                    // checkIfPlayerHasHistoryPointAtThisDate and GetPlayerHistoryPoints use the
-                    // same culture to build and parse these names.
+                    // File names follow one fixed dd-MM-yyyy pattern whatever the user's locale
+                    // (a short date can hold slashes, which would split the name into folders);
+                    // checkIfPlayerHasHistoryPointAtThisDate builds them the same way and
+                    // GetPlayerHistoryPoints parses them day first under the same culture.
                     CultureInfo cInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
                     System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-PT");
-                    string filename = playerPath + "\\" + ingameDate.ToShortDateString() + ".fph";
+                    string filename = playerPath + "\\" + ingameDate.ToString("dd-MM-yyyy") + ".fph";
                     System.Threading.Thread.CurrentThread.CurrentCulture = cInfo;
 
                     int CurrentSaveGame = Global.CurrentSaveGame;
@@ -140,7 +140,7 @@ namespace ZalsaTia.FileIO
                 {
                     CultureInfo cInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
                     System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-PT");
-                    string filename = playerPath + "\\" + date.ToShortDateString() + ".fph";
+                    string filename = playerPath + "\\" + date.ToString("dd-MM-yyyy") + ".fph";
                     System.Threading.Thread.CurrentThread.CurrentCulture = cInfo;
 
                     if (File.Exists(filename))
@@ -334,7 +334,7 @@ namespace ZalsaTia.FileIO
                 nums = new List<int>();
                 foreach (string f in files)
                 {
-                    string fname = f.Replace(progressPath, "");
+                    string fname = Path.GetFileName(f);
                     // The prefix test alone also matches longer IDs: for slot 2 and ID 12,
                     // '2-123-4.fph' passes, but removing '2-12-' changes nothing, so '2-123-4'
                     // fails to parse and is dropped, while '2-12-4.fph' yields 4.

@@ -115,8 +115,8 @@ namespace ZalsaTia.FileIO
                 short year = (short) sr.ReadInt16();
                 int src_month, src_day;
                 // DateConverter.dataCalculation splits the stored year and day count into a month
-                // and day.
-                DateConverter.dataCalculation(year, days, out src_month, out src_day);
+                // and day; it counts days from zero, and the file stores them from one.
+                DateConverter.dataCalculation(year, days - 1, out src_month, out src_day);
                 // Born is left unchanged unless both the year and the computed month are positive.
                 if (year > 0 && src_month > 0)
                 {
@@ -188,7 +188,7 @@ namespace ZalsaTia.FileIO
             nums = new List<int>();
             foreach (string f in files)
             {
-                string fname = f.Replace(progressPath, "");
+                string fname = Path.GetFileName(f);
                 if (fname.StartsWith(slot + "-" + p.ID))
                 {
                     string number = fname.Replace(slot + "-" + p.ID + "-", "");

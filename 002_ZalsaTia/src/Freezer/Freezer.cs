@@ -505,7 +505,7 @@ namespace ZalsaTia.Freezer
                                     currentP.Weight = val;
                             }
                         }
-                        if (prop != null && aux != null)
+                        if (prop != null && aux != null && prop.PropertyType.GetProperty(elem.Name).PropertyType == typeof(sbyte))
                         {
                             sbyte val;
                             if (sbyte.TryParse(att.Value, out val))
@@ -718,9 +718,9 @@ namespace ZalsaTia.Freezer
                             }
                         }
                         // Section values must parse as sbyte (-128 to 127); anything else is
-                        // skipped. The cast below requires the property to be sbyte, otherwise it
-                        // throws and the rest of this player is abandoned.
-                        if (prop != null && aux != null)
+                        // skipped, and so are elements whose property is not an sbyte, such as the
+                        // ID that FrozePlayer writes in every section.
+                        if (prop != null && aux != null && prop.PropertyType.GetProperty(elem.Name).PropertyType == typeof(sbyte))
                         {
                             sbyte val;
                             if (sbyte.TryParse(att.Value, out val))
@@ -752,7 +752,7 @@ namespace ZalsaTia.Freezer
         {
             lock (FrozenPlayers)
             {
-                attributesToIgnore = NORVATECSettings.Config.FreezerIgnorePlayerAttributes;
+                attributesToIgnore = NORVATECSettings.Config.FreezerIgnorePlayerAttributes ?? new List<string>();
                 // The in-game date must not move backwards. If it does, for example after an older
                 // save is loaded, the refresh stops and isRunning is cleared without writing
                 // anything.
@@ -824,6 +824,8 @@ namespace ZalsaTia.Freezer
             {
                 string path = AppDomain.CurrentDomain.BaseDirectory + "Frozen Players\\" + Global.CurrentSaveGame;
                 string[] fileEntries;
+                // RefreshPlayers applies snapshots only while this save stays loaded.
+                saveID = Global.CurrentSaveGame;
                 loadConfigFile();
                 if (System.IO.Directory.Exists(path))
                 {

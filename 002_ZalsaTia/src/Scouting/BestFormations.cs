@@ -37,8 +37,8 @@ namespace ZalsaTia.Scouting
         public BestFormations()
         {
             formationRatings = new List<KeyValuePair<string, double>>();
-            // Loading happens once; later instances reuse the list even when it stayed empty
-            // because the folder was missing.
+            // Loading happens once; later instances reuse the list, which holds the built-in
+            // formations when the folder was missing or empty.
             if (formations == null)
                 init();
         }
@@ -93,7 +93,7 @@ namespace ZalsaTia.Scouting
             formations.Add(f);
 
             f = new Formation();
-            f.TaticName = "3-4-1-2";
+            f.TaticName = "3-4-2-1";
             f.FormationPositions[0] = EnumPlayerPositions.GK;
             f.FormationPositions[1] = EnumPlayerPositions.DC;
             f.FormationPositions[2] = EnumPlayerPositions.DC;
@@ -157,9 +157,10 @@ namespace ZalsaTia.Scouting
         private void init()
         {
             // The list must exist before loading because loadTaticsFromXML adds into it; if
-            // loading fails it stays empty rather than null.
+            // loading finds nothing, the built-in formations take its place.
             formations = new List<Formation>();
             loadTaticsFromXML();
+            if (formations.Count == 0) resetDefault();
         }
 
 

@@ -14,7 +14,7 @@ namespace ZalsaTia.Scouting
     public static class Scout
     {
         /// <summary>
-        /// Null until InitScout or GetBestRatings fills it. The lookups append to this shared list,
+        /// Null until InitScout or a rating lookup fills it. The lookups append to this shared list,
         /// and the save methods write it as it stands.
         /// </summary>
         public static List<GeneralPosition> GeneralPositions;
@@ -940,8 +940,9 @@ namespace ZalsaTia.Scouting
             PlayerRating ret = new PlayerRating();
 
             GeneralPosition r = null;
-            // GeneralPositions must already exist; unlike GetBestRatings, this does not call
-            // InitScout. The first entry with a matching position is used.
+            // As in GetBestRatings, the weight sets are filled on first use if InitScout has not
+            // run. The first entry with a matching position is used.
+            if (GeneralPositions == null) InitScout();
             for (int i = 0; i < GeneralPositions.Count; i++)
             {
                 if (GeneralPositions[i].Position == pos)
@@ -1088,6 +1089,7 @@ namespace ZalsaTia.Scouting
                     break;
             }
 
+            if (GeneralPositions == null) InitScout();
             for (int i = 0; i < GeneralPositions.Count; i++)
             {
                 if (GeneralPositions[i].Position == gen)

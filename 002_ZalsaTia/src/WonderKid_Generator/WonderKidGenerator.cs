@@ -85,9 +85,9 @@ namespace ZalsaTia.WonderKid_Generator
        /// </summary>
        public static byte generateValue(GeneratorProbability prob)
        {
-           // Next's upper bound is exclusive, so val is 1 to 99. Only val 1 is below a level of 2,
-           // so the first band gets Range1 minus one of the 99 draws.
-           int val = RandomNumbers.Next(1, 100);
+           // Next's upper bound is exclusive, so val is 0 to 99 and each band gets as many of the
+           // 100 draws as its weight: 0 and 1 are below a level of 2.
+           int val = RandomNumbers.Next(0, 100);
             
            if (val < prob.getLevel_1)
            {
@@ -315,9 +315,9 @@ namespace ZalsaTia.WonderKid_Generator
                if (p.Positions.Goalkeeper >= 15)
                {
                    type = p.GoalKeeperAttributes.GetType();
-                   // Every public property receives a boxed sbyte. Each one therefore has to be a
-                   // writable sbyte property, or SetValue throws into the catch below.
-                   foreach (PropertyInfo prop in type.GetProperties())
+                   // Every property the group declares receives a boxed sbyte; the read-only ID it
+                   // inherits is left out, since SetValue on it would throw into the catch below.
+                   foreach (PropertyInfo prop in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                    {
                        // Key is checked before additional, so a name listed in both uses the key
                        // weights.
@@ -341,7 +341,7 @@ namespace ZalsaTia.WonderKid_Generator
                // The remaining attribute groups are rolled for every player, whatever their
                // positions.
                type = p.TechnicalAttributes.GetType();
-               foreach (PropertyInfo prop in type.GetProperties())
+               foreach (PropertyInfo prop in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                {
                    if (attributesKeys.Contains(type.Name + "." + prop.Name))
                    {
@@ -360,7 +360,7 @@ namespace ZalsaTia.WonderKid_Generator
 
                #region Mental
                type = p.MentalAttributes.GetType();
-               foreach (PropertyInfo prop in type.GetProperties())
+               foreach (PropertyInfo prop in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                {
                    if (attributesKeys.Contains(type.Name + "." + prop.Name))
                    {
@@ -379,7 +379,7 @@ namespace ZalsaTia.WonderKid_Generator
 
                #region Physical
                type = p.PhysicalAttributes.GetType();
-               foreach (PropertyInfo prop in type.GetProperties())
+               foreach (PropertyInfo prop in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                {
                    if (attributesKeys.Contains(type.Name + "." + prop.Name))
                    {
@@ -398,7 +398,7 @@ namespace ZalsaTia.WonderKid_Generator
 
                #region Hidden
                type = p.HiddenAttributes.GetType();
-               foreach (PropertyInfo prop in type.GetProperties())
+               foreach (PropertyInfo prop in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                {
                    if (attributesKeys.Contains(type.Name + "." + prop.Name))
                    {
@@ -417,7 +417,7 @@ namespace ZalsaTia.WonderKid_Generator
 
                #region Personality
                type = p.PersonalityAttributes.GetType();
-               foreach (PropertyInfo prop in type.GetProperties())
+               foreach (PropertyInfo prop in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                {
                    if (attributesKeys.Contains(type.Name + "." + prop.Name))
                    {
