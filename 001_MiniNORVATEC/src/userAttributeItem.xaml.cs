@@ -306,8 +306,8 @@ namespace Mini_NORVATEC
             combo.Items.Add(new AttrbiuteItem("U21Caps", type));
             combo.Items.Add(new AttrbiuteItem("U21Goals", type));
             combo.Items.Add(new AttrbiuteItem("Morale", type));
-            combo.Items.Add(new AttrbiuteItem("HasContract", type));
-            combo.Items.Add(new AttrbiuteItem("HasLoanContract", type));
+            combo.Items.Add(new AttrbiuteItem("HasContract", type, true));
+            combo.Items.Add(new AttrbiuteItem("HasLoanContract", type, true));
             combo.Items.Add(new AttrbiuteItem("PreferedMoves", type));
             // The PlayerRating values, including both best positions, are read-only. All the
             // grouped attributes after them are editable.

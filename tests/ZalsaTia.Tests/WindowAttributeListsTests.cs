@@ -10,7 +10,8 @@ namespace ZalsaTia.Tests
 {
     public class WindowAttributeListsTests
     {
-        // The attribute paths that the window's cells offer, read from its source as it stands.
+        // The attribute paths that the window's cells offer, read from its source as it stands;
+        // a path offered as editable (without the read-only flag) ends in "=".
         private static List<string> PathsOffered(string listMethod)
         {
             string source = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
@@ -18,8 +19,8 @@ namespace ZalsaTia.Tests
             int start = source.IndexOf("void " + listMethod + "()");
             int end = source.IndexOf("\n        }", start);
             List<string> paths = new List<string>();
-            foreach (Match m in Regex.Matches(source.Substring(start, end - start), "new AttrbiuteItem\\(\"([^\"]+)\""))
-                paths.Add(m.Groups[1].Value);
+            foreach (Match m in Regex.Matches(source.Substring(start, end - start), "new AttrbiuteItem\\(\"([^\"]+)\", type(, ?true)?\\)"))
+                paths.Add(m.Groups[1].Value + (m.Groups[2].Success ? "" : "="));
             return paths;
         }
 
@@ -33,12 +34,16 @@ namespace ZalsaTia.Tests
             foreach (string path in paths)
             {
                 Type type = objectType;
-                foreach (string name in path.Split('.'))
+                PropertyInfo property = null;
+                foreach (string name in path.TrimEnd('=').Split('.'))
                 {
-                    PropertyInfo property = type.GetProperty(name);
+                    property = type.GetProperty(name);
                     Assert.True(property != null, path + " does not resolve on " + objectType.Name);
                     type = property.PropertyType;
                 }
+                // The window binds an editable cell TwoWay, which WPF refuses on a property without a setter.
+                if (path.EndsWith("="))
+                    Assert.True(property.GetSetMethod() != null, path + " is offered as editable but has no public setter");
             }
         }
     }
