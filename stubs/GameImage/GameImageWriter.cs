@@ -14,6 +14,7 @@
 //   date <yyyy-mm-dd>                 in-game date (Global.IngameDate)
 //   savegame <n>                      save-game number (Global.CurrentSaveGame)
 //   club <id> <name>                  a club with one team (the club's first team)
+//   nation <id> <name>                a nation (an entry of the game's country table)
 //   player <id> <first> <last> <born yyyy-mm-dd> <CA> <PA> [key=value ...]
 //   staff  <id> <first> <last> <born yyyy-mm-dd> <CA> <PA> [key=value ...]
 //   active player|staff|club <id>     the object open on screen (Global.ActiveObject)
@@ -21,6 +22,7 @@
 // key=value settings of player and staff lines:
 //   club=<id>           player: joins the club's team squad, TeamAddress and a contract with the
 //                       club; staff: Staff.Team is the club's team, plus a contract with the club
+//   nation=<id>         the person's nationality (Person.Nation)
 //   nickname=<text>, fullname=<text>   the other two name texts
 //   sid=<n>             (player) the value read as Player.PlayerSID
 //   <Property>=<value>  any writable property of the Player or Staff object (Height=185, Job=3)
@@ -32,6 +34,8 @@
 //                       such as MentalAttributes.Flair=15 names the group exactly.
 // Values go through the property setters, so attributes are given on the scale the library shows
 // (with its default settings that is the stored value).
+// A nation's name is written only where the layout gives it a place of its own: with no country
+// layout known (CountryOffsets at -1) Nation.Name and Nation.ID read the same bytes, which hold the ID.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -61,6 +65,7 @@ namespace GameImage
         private const int TeamSize = 0x400;
         private const int BlockSize = 0x200;
         private const int ContractSize = 0x100;
+        private const int NationSize = 0x400;
 
         /// <summary>
         /// Writes the image described by <paramref name="inputText"/> to <paramref name="imagePath"/>
@@ -138,7 +143,7 @@ namespace GameImage
             public string First, Last;
             public DateTime Born;
             public int CA, PA;
-            public int? Club;
+            public int? Club, Nation;
             public List<KeyValuePair<string, string>> Settings = new List<KeyValuePair<string, string>>();
             public int LineNo;
         }
@@ -148,6 +153,7 @@ namespace GameImage
             public DateTime? Date;
             public int? SaveGame;
             public List<KeyValuePair<int, string>> Clubs = new List<KeyValuePair<int, string>>();
+            public List<KeyValuePair<int, string>> Nations = new List<KeyValuePair<int, string>>();
             public List<PersonLine> Persons = new List<PersonLine>();
             public string ActiveKind;
             public int ActiveId;
@@ -179,6 +185,12 @@ namespace GameImage
                                 if (input.Clubs.Any(c => c.Key == clubId)) throw new FormatException("club " + clubId + " given twice");
                                 input.Clubs.Add(new KeyValuePair<int, string>(clubId, Name(t[2])));
                                 break;
+                            case "nation":
+                                Need(t, 3, 3);
+                                int nationId = ParseInt(t[1]);
+                                if (input.Nations.Any(c => c.Key == nationId)) throw new FormatException("nation " + nationId + " given twice");
+                                input.Nations.Add(new KeyValuePair<int, string>(nationId, Name(t[2])));
+                                break;
                             case "player":
                             case "staff":
                                 Need(t, 7, int.MaxValue);
@@ -201,6 +213,7 @@ namespace GameImage
                                     if (eq <= 0) throw new FormatException("expected key=value, got '" + t[i] + "'");
                                     string key = t[i].Substring(0, eq), value = t[i].Substring(eq + 1);
                                     if (key.Equals("club", StringComparison.OrdinalIgnoreCase)) p.Club = ParseInt(value);
+                                    else if (key.Equals("nation", StringComparison.OrdinalIgnoreCase)) p.Nation = ParseInt(value);
                                     else p.Settings.Add(new KeyValuePair<string, string>(key, value));
                                 }
                                 input.Persons.Add(p);
@@ -224,6 +237,8 @@ namespace GameImage
                 foreach (PersonLine p in input.Persons)
                     if (p.Club.HasValue && !input.Clubs.Any(c => c.Key == p.Club.Value))
                         throw new FormatException("line " + p.LineNo + ": unknown club " + p.Club.Value);
+                    else if (p.Nation.HasValue && !input.Nations.Any(c => c.Key == p.Nation.Value))
+                        throw new FormatException("line " + p.LineNo + ": unknown nation " + p.Nation.Value);
                 if (input.ActiveKind == "club" && !input.Clubs.Any(c => c.Key == input.ActiveId))
                     throw new FormatException("active club " + input.ActiveId + " is not defined");
                 if ((input.ActiveKind == "player" || input.ActiveKind == "staff") &&
@@ -303,6 +318,7 @@ namespace GameImage
         {
             private readonly FMObjectsMemoryAddresses ma;
             private readonly Dictionary<int, ClubRecord> clubs = new Dictionary<int, ClubRecord>();
+            private readonly Dictionary<int, int> nations = new Dictionary<int, int>();
             private readonly List<int> personBlocks = new List<int>();
             private readonly Dictionary<string, int> activeTargets = new Dictionary<string, int>();
 
@@ -365,6 +381,7 @@ namespace GameImage
                     W(input.SaveGame.Value, ma.SaveGameOffset);
 
                 foreach (KeyValuePair<int, string> c in input.Clubs) WriteClub(c.Key, c.Value);
+                foreach (KeyValuePair<int, string> n in input.Nations) WriteNation(n.Key, n.Value);
                 foreach (PersonLine p in input.Persons)
                 {
                     if (p.IsPlayer) WritePlayer(p); else WriteStaff(p);
@@ -388,6 +405,15 @@ namespace GameImage
                 clubs.Add(id, c);
                 // The screen of a club shows its first team; Global.ActiveObject turns that into the club.
                 activeTargets["club " + id] = c.Team;
+            }
+
+            private void WriteNation(int id, string name)
+            {
+                // Room on both sides of the address: CountryOffsets are -1 where no layout is known.
+                int nation = Alloc(2 * NationSize) + NationSize;
+                W(id, nation + CountryOffsets.Id);
+                if (CountryOffsets.Name != CountryOffsets.Id) WriteText(nation + CountryOffsets.Name, name);
+                nations.Add(id, nation);
             }
 
             /// <summary>The squad: a list header at the team's PlayersAddress.</summary>
@@ -415,6 +441,7 @@ namespace GameImage
                 WriteText(block + PersonOffsets.FirstName, p.First);
                 WriteText(block + PersonOffsets.LastName, p.Last);
                 person.Born = p.Born;
+                if (p.Nation.HasValue) W(nations[p.Nation.Value], block + PersonOffsets.Nationality);
                 personBlocks.Add(block);
             }
 
@@ -493,6 +520,7 @@ namespace GameImage
                     if (ReferenceEquals(a, ma.Persons)) entries = personBlocks;
                     else if (ReferenceEquals(a, ma.Club)) entries = clubs.Values.Select(c => c.Address).ToList();
                     else if (ReferenceEquals(a, ma.Team)) entries = clubs.Values.Select(c => c.Team).ToList();
+                    else if (ReferenceEquals(a, ma.Country)) entries = nations.Values.ToList();
                     int owner = Alloc(a.BytesToSkip + 4);
                     int header = Alloc(a.BaseObjectOffset + 12);
                     W(owner, a.Address);

@@ -24,9 +24,11 @@ namespace ZalsaTia.Tests
 date 2012-03-14
 savegame 7
 club 10 ""Forest Rangers""
-player 100 Ana Silva 1990-05-20 150 170 MentalAttributes.Flair=15 club=10
-player 101 Ben Hale 1995-12-31 90 160 club=10
-staff 200 Dora Kent 1960-02-29 110 130 CoachingAttributes.Tactical=18 club=10
+nation 44 England
+nation 45 Wales
+player 100 Ana Silva 1990-05-20 150 170 MentalAttributes.Flair=15 club=10 nation=45
+player 101 Ben Hale 1995-12-31 90 160 club=10 nation=44
+staff 200 Dora Kent 1960-02-29 110 130 CoachingAttributes.Tactical=18 club=10 nation=44
 ";
         private readonly string image = Path.GetTempFileName();
 
@@ -55,10 +57,13 @@ staff 200 Dora Kent 1960-02-29 110 130 CoachingAttributes.Tactical=18 club=10
             Assert.Equal("Ana", ana.FirstName);
             Assert.Equal("Silva", ana.LastName);
             Assert.Equal(new DateTime(1990, 5, 20), ana.Born);
+            Assert.Equal(45, ana.Nation.ID);
             Assert.Equal(2, data.Players.Count);
             Staff dora = data.NonPlayingStaff.Single();
             Assert.Equal("Kent", dora.LastName);
             Assert.Equal(new DateTime(1960, 2, 29), dora.Born);
+            Assert.Equal(44, dora.Nation.ID);
+            Assert.Equal(2, data.Countries.Count);
             Club club = data.Clubs.Single();
             Assert.Equal("Forest Rangers", club.Name);
             Assert.Equal(2, club.Teams[0].NumberOfPlayers);
