@@ -180,16 +180,13 @@ namespace GameImage
                                 input.SaveGame = ParseInt(t[1]);
                                 break;
                             case "club":
-                                Need(t, 3, 3);
-                                int clubId = ParseInt(t[1]);
-                                if (input.Clubs.Any(c => c.Key == clubId)) throw new FormatException("club " + clubId + " given twice");
-                                input.Clubs.Add(new KeyValuePair<int, string>(clubId, Name(t[2])));
-                                break;
                             case "nation":
                                 Need(t, 3, 3);
-                                int nationId = ParseInt(t[1]);
-                                if (input.Nations.Any(c => c.Key == nationId)) throw new FormatException("nation " + nationId + " given twice");
-                                input.Nations.Add(new KeyValuePair<int, string>(nationId, Name(t[2])));
+                                string kind = t[0].ToLowerInvariant();
+                                List<KeyValuePair<int, string>> named = kind == "club" ? input.Clubs : input.Nations;
+                                int id = ParseInt(t[1]);
+                                if (named.Any(c => c.Key == id)) throw new FormatException(kind + " " + id + " given twice");
+                                named.Add(new KeyValuePair<int, string>(id, Name(t[2])));
                                 break;
                             case "player":
                             case "staff":
