@@ -123,6 +123,10 @@ namespace Mini_NORVATEC
                 {
                     res = mainFrm.getString("/MainWindow/MiniNORVATEC/Staff/" + _attributeName + "/@Name", _attributeName);
                 }
+                else
+                {
+                    res = _attributeName;
+                }
             }
             return res;
         }
