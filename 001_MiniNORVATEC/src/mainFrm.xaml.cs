@@ -157,8 +157,14 @@ namespace Mini_NORVATEC
         {
             // loadGame builds a new FMGameData on every attempt. The loop ends only once the game
             // reports that it is loaded.
-            while (!loadGame())
+            while (true)
             {
+                try
+                {
+                    if (loadGame())
+                        break;
+                }
+                catch (Exception) { }
                 try
                 {
                     Thread.Sleep(5000);
@@ -681,8 +687,14 @@ namespace Mini_NORVATEC
 
                 XmlSerializer serializer = new XmlSerializer(typeof(List<ItemPosition>));
                 TextWriter writer = new StreamWriter(folder + "\\" + filename);
-                serializer.Serialize(writer, items);
-                writer.Close();
+                try
+                {
+                    serializer.Serialize(writer, items);
+                }
+                finally
+                {
+                    writer.Close();
+                }
             }
             catch (Exception e)
             {
@@ -703,24 +715,42 @@ namespace Mini_NORVATEC
                 {
                     TextReader reader = new StreamReader(folder + "\\" + Players_FILENAME);
                     XmlSerializer serializerPlayer = new XmlSerializer(typeof(List<ItemPosition>));
-                    playersAttributes = (List<ItemPosition>)serializerPlayer.Deserialize(reader);
-                    reader.Close();
+                    try
+                    {
+                        playersAttributes = (List<ItemPosition>)serializerPlayer.Deserialize(reader);
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                     refreshUI(type);
                 }
                 else if (type == AttributeObjectType.Club)
                 {
                     TextReader reader = new StreamReader(folder + "\\" + Clubs_FILENAME);
                     XmlSerializer serializerClub = new XmlSerializer(typeof(List<ItemPosition>));
-                    clubsAttributes = (List<ItemPosition>)serializerClub.Deserialize(reader);
-                    reader.Close();
+                    try
+                    {
+                        clubsAttributes = (List<ItemPosition>)serializerClub.Deserialize(reader);
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                     refreshUI(type);
                 }
                 else if (type == AttributeObjectType.Coach)
                 {
                     TextReader reader = new StreamReader(folder + "\\" + Staff_FILENAME);
                     XmlSerializer serializerStaff = new XmlSerializer(typeof(List<ItemPosition>));
-                    staffAttributes = (List<ItemPosition>)serializerStaff.Deserialize(reader);
-                    reader.Close();
+                    try
+                    {
+                        staffAttributes = (List<ItemPosition>)serializerStaff.Deserialize(reader);
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                     refreshUI(type);
                 }
             }
