@@ -119,8 +119,8 @@ namespace Mini_NORVATEC
         /// <summary>
         /// The Club branch calls an empty filler and Gamer has no branch, so those types keep an
         /// empty combo. Setting SelectedIndex to 0 afterwards picks the "Nothing" string for
-        /// players and staff, which the selection handler ignores, so Item stays null after
-        /// construction.
+        /// players and staff, which the selection handler takes as no attribute, so Item stays
+        /// null after construction.
         /// </summary>
         void initItem(){
             if (type == AttributeObjectType.Player  ){
@@ -144,7 +144,7 @@ namespace Mini_NORVATEC
             // Clearing first lets a refill start from an empty list instead of appending a second
             // copy of every entry.
             combo.Items.Clear();
-            // A plain string, not an AttrbiuteItem, so choosing it never changes Item. It works as
+            // A plain string, not an AttrbiuteItem, so choosing it clears Item. It works as
             // the empty choice at index 0.
             combo.Items.Add("Nothing");
             // Names, identity, age, birth data, contract and team entries are read-only here. CA,
@@ -407,13 +407,16 @@ namespace Mini_NORVATEC
         }
 
         /// <summary>
-        /// Only AttrbiuteItem selections are copied into Item. Choosing "Nothing" or clearing the
-        /// selection leaves the previous Item in place.
+        /// Only AttrbiuteItem selections are copied into Item. Choosing "Nothing" clears Item, while
+        /// clearing the selection leaves the previous Item in place.
         /// </summary>
         private void combo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (combo.SelectedItem != null && combo.SelectedItem is AttrbiuteItem){
                 this.Item = (AttrbiuteItem)combo.SelectedItem;
+            }
+            else if (combo.SelectedIndex == 0){
+                this.Item = null;
             }
         }
     }
