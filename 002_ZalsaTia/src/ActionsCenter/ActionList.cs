@@ -98,6 +98,7 @@ namespace ZalsaTia.ActionsCenter
             }
             catch (Exception e1)
             {
+                throw;
             }
 
 
@@ -126,6 +127,7 @@ namespace ZalsaTia.ActionsCenter
             }
             catch (Exception e1)
             {
+                throw;
             }
         }
 
