@@ -563,12 +563,15 @@ namespace ZalsaTia.ActionsCenter
             {
 
                 XmlSerializer mySerial = new XmlSerializer(typeof(ActionManagerExporter));
-                TextReader oTextReader = new StreamReader(path);
-                XmlReaderSettings settings = new XmlReaderSettings();
-                settings.DtdProcessing = DtdProcessing.Ignore;
-                settings.XmlResolver = null;
-                ActionManagerExporter cc = (ActionManagerExporter)mySerial.Deserialize(XmlReader.Create(oTextReader, settings));
-                oTextReader.Close();
+                ActionManagerExporter cc;
+                using (TextReader oTextReader = new StreamReader(path))
+                {
+                    XmlReaderSettings settings = new XmlReaderSettings();
+                    settings.DtdProcessing = DtdProcessing.Ignore;
+                    settings.XmlResolver = null;
+                    cc = (ActionManagerExporter)mySerial.Deserialize(XmlReader.Create(oTextReader, settings));
+                    oTextReader.Close();
+                }
 
                 InsertAction(path, cc);
 
