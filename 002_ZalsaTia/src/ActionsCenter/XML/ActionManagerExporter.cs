@@ -34,7 +34,7 @@ namespace ZalsaTia.ActionsCenter.XML
         [XmlElement("Category")]
         public string Category
         {
-            get { return category.ToUpper(); }
+            get { return category == null ? null : category.ToUpper(); }
             set { category = value; }
         }
 
