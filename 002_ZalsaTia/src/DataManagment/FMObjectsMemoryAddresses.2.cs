@@ -53,6 +53,7 @@ namespace ZalsaTia.DataManagment
                     ProcessManager.fmProcess = process;
                     process.VersionDescription = "FileVersion";
                     process.FileName = filePath;
+                    this.Version = null;
                     System.Text.StringBuilder strb = new StringBuilder();
 
                     var types = from t in Assembly.GetCallingAssembly().GetTypes()
@@ -106,6 +107,14 @@ namespace ZalsaTia.DataManagment
             else
             {
                 GameProcess process = new GameProcess();
+                if (ProcessManager.fmProcess != null && ProcessManager.fmProcess.fileStream != null)
+                {
+                    ProcessManager.fmProcess.fileStream.Close();
+                }
+                if (ProcessManager.fmProcess != null && ProcessManager.fmProcess.accessMethod == AccessMethod.Process && ProcessManager.fmProcess.Pointer != IntPtr.Zero)
+                {
+                    MemoryAPI.CloseHandle(ProcessManager.fmProcess.Pointer);
+                }
                 ProcessManager.fmProcess = process;
 
                 Process[] fmps = Process.GetProcessesByName("fm");
@@ -161,6 +170,7 @@ namespace ZalsaTia.DataManagment
                         ProcessManager.fmProcess = process;
                         process.VersionDescription = process.Process.MainModule.FileVersionInfo.ProductVersion;
                         process.FileName = searchProcess.MainModule.FileVersionInfo.FileName;
+                        this.Version = null;
 
 
                         System.Text.StringBuilder strb = new StringBuilder();
