@@ -173,6 +173,14 @@ namespace ZalsaTia.DataManagment
             }
 
             GameProcess g = new GameProcess();
+            if (ProcessManager.fmProcess != null && ProcessManager.fmProcess.fileStream != null)
+            {
+                ProcessManager.fmProcess.fileStream.Close();
+            }
+            if (ProcessManager.fmProcess != null && ProcessManager.fmProcess.accessMethod == AccessMethod.Process && ProcessManager.fmProcess.Pointer != IntPtr.Zero)
+            {
+                MemoryAPI.CloseHandle(ProcessManager.fmProcess.Pointer);
+            }
             // The shared handle is replaced with a fresh, empty GameProcess before the search, so
             // a failed search leaves no earlier process in ProcessManager.fmProcess.
             ProcessManager.fmProcess = g;
@@ -248,6 +256,7 @@ namespace ZalsaTia.DataManagment
                     // messages and the generic fallback report.
                     g.VersionDescription = g.Process.MainModule.FileVersionInfo.ProductVersion;
                     g.FileName = fmap.MainModule.FileVersionInfo.FileName;
+                    Version = null;
 
 
                     StringBuilder supportedversions = new StringBuilder();
