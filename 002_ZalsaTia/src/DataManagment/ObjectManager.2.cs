@@ -46,6 +46,8 @@ namespace ZalsaTia.DataManagment
             // BackgroundWorker catches exceptions from worker_DoWork and passes them here in
             // e.Error. Complete is raised either way, so check DataLoaded rather than assuming
             // success.
+            if (e.Error != null && DataLoaded == GameLoadedStatus.Loaded)
+                DataLoaded = GameLoadedStatus.WrongGameVersion;
             OnComplete(EventArgs.Empty);
         }
 
@@ -100,7 +102,7 @@ namespace ZalsaTia.DataManagment
         public bool Indeterminate
         {
             get { return _indeterminate; }
-            private set { _indeterminate = value; OnProgressChanged(EventArgs.Empty); }
+            private set { _indeterminate = value; OnProgressIndeterminateChanged(EventArgs.Empty); }
         }
 
 
