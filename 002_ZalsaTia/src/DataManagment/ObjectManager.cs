@@ -55,12 +55,10 @@ namespace ZalsaTia.DataManagment
         {
             return _indeterminate;
         }
-        // Raises ProgressChanged, not ProgressIndeterminateChanged, so listeners of the latter are
-        // not notified by this setter.
         private set
         {
             _indeterminate = value;
-            OnProgressChanged(EventArgs.Empty);
+            OnProgressIndeterminateChanged(EventArgs.Empty);
         }
     }
 
@@ -144,10 +142,12 @@ namespace ZalsaTia.DataManagment
 
     /// <summary>
     /// BackgroundWorker raises this even when DoWork throws, so Complete fires after a failed load
-    /// too, with DataLoaded left at whatever value it had reached.
+    /// too, with DataLoaded set to WrongGameVersion.
     /// </summary>
     private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+        if (e.Error != null)
+            DataLoaded = GameLoadedStatus.WrongGameVersion;
         OnComplete(EventArgs.Empty);
     }
 
