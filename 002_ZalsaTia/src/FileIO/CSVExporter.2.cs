@@ -22,9 +22,11 @@ namespace ZalsaTia.FileIO
         {
             try
             {
-                FileStream fs = new FileStream(filename,FileMode.CreateNew,FileAccess.Write);
-                writePropertiesToStream(obj, fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(filename,FileMode.CreateNew,FileAccess.Write))
+                {
+                    writePropertiesToStream(obj, fs);
+                    fs.Close();
+                }
                 return true;
             }
             catch (Exception e) { System.Windows.MessageBox.Show(e.Message, "ERROR"); return false; }
