@@ -20,9 +20,11 @@ namespace ZalsaTia.FileIO
             {
                 // CreateNew turns an existing file into an IOException, so nothing is overwritten;
                 // that error and any other shows a message box and returns false.
-                var stream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write);
-                writePropertiesToStream(obj, stream);
-                stream.Close();
+                using (var stream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write))
+                {
+                    writePropertiesToStream(obj, stream);
+                    stream.Close();
+                }
                 return true;
             }
             catch (Exception ex)
