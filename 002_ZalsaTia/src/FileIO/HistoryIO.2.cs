@@ -27,6 +27,7 @@ namespace ZalsaTia.FileIO
         /// </summary>
         public static bool SavePlayerHistory(Player p)
         {
+            FileStream fs = null;
             try
             {
                 String path = CreateAndGetPlayerPath(p.ID);
@@ -42,7 +43,7 @@ namespace ZalsaTia.FileIO
                     filename = path + "\\" + dt.ToShortDateString() + ".fph";
                     Thread.CurrentThread.CurrentCulture = currentCulture;
                     int saveGame = Global.CurrentSaveGame;
-                    FileStream fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+                    fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
                     BinaryWriter sw = new BinaryWriter(fs);
                     // Header: save game (int), zero-based day of year (short), year (short),
                     // player ID (int). For example, 1 January is stored as day 0.
@@ -80,6 +81,7 @@ namespace ZalsaTia.FileIO
 
             }
             catch (Exception e) { System.Windows.MessageBox.Show(e.Message, "ERROR"); return false; }
+            finally { if (fs != null) fs.Close(); }
         }
 
         /// <summary>
@@ -156,7 +158,7 @@ namespace ZalsaTia.FileIO
                     && prop.Name != "U21Caps" && prop.Name != "U21Goals" && prop.Name != "Morale" && prop.Name != "RelationsTotal" && prop.Name != "Rating"
                     && (prop.PropertyType.Name == "Byte" || prop.PropertyType.Name == "SByte"))
                 {
-                    sw.Write((sbyte)prop.GetValue(obj, null));
+                    sw.Write(unchecked((sbyte)Convert.ToInt32(prop.GetValue(obj, null))));
                 }
             }
 
@@ -171,10 +173,11 @@ namespace ZalsaTia.FileIO
         /// </summary>
         public static bool ReadPlayerHistory(Player p, String filename, out Dictionary<string, object> History)
         {
+            FileStream fs = null;
             try
             {
                 History = null;
-                FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 BinaryReader sr = new BinaryReader(fs);
                 int saveGameID = sr.ReadInt32();
                 short dayOfYear = sr.ReadInt16();
@@ -214,6 +217,7 @@ namespace ZalsaTia.FileIO
                 return true;
             }
             catch (Exception e) { History = null; System.Windows.MessageBox.Show(e.Message, "ERROR"); return false; }
+            finally { if (fs != null) fs.Close(); }
         }
 
         /// <summary>
