@@ -30,6 +30,7 @@ namespace ZalsaTia.FileIO
         /// </summary>
         public static bool SavePlayerHistory(Player p)
         {
+            FileStream fs = null;
             try
             {
                 // Creates the slot and player folders on demand; an empty string means creation
@@ -50,7 +51,7 @@ namespace ZalsaTia.FileIO
 
                     int CurrentSaveGame = Global.CurrentSaveGame;
 
-                    FileStream fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+                    fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
                     BinaryWriter bw = new BinaryWriter(fs);
 
                     // The header is an Int32 slot, an Int16 zero-based day of year, an Int16 year
@@ -92,6 +93,7 @@ namespace ZalsaTia.FileIO
                 MessageBox.Show(e.Message, "ERROR");
                 return false;
             }
+            finally { if (fs != null) fs.Close(); }
         }
 
         /// <summary>
@@ -192,11 +194,12 @@ namespace ZalsaTia.FileIO
         /// </summary>
         public static bool ReadPlayerHistory(Player p, string filename, out Dictionary<string, object> History)
         {
+            System.IO.FileStream fs = null;
             try
             {
                 History = null;
 
-                System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                fs = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.IO.BinaryReader sr = new System.IO.BinaryReader(fs);
 
                 // The header must be read in the order it was written (4 + 2 + 2 + 4 bytes) before
@@ -249,6 +252,7 @@ namespace ZalsaTia.FileIO
                 MessageBox.Show(e.Message, "ERROR");
                 return false;
             }
+            finally { if (fs != null) fs.Close(); }
         }
 
 
