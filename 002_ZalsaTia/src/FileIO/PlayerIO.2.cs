@@ -78,9 +78,10 @@ namespace ZalsaTia.FileIO
         /// </summary>
         public static bool ReadPlayerAttributes(Player p, String filepath)
         {
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(filepath, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(filepath, FileMode.Open, FileAccess.Read);
                 BinaryReader sr = new BinaryReader(fs);
                 short dayOfYear = sr.ReadInt16();
                 short fullYear = sr.ReadInt16();
@@ -112,6 +113,7 @@ namespace ZalsaTia.FileIO
                 return true;
             }
             catch (Exception e) { System.Windows.MessageBox.Show(e.Message, "ERROR"); return false; }
+            finally { if (fs != null) fs.Close(); }
         }
 
         private static void readPropertiesFromStream(object obj, BinaryReader sr, String exclude)
@@ -122,7 +124,8 @@ namespace ZalsaTia.FileIO
                 if (prop.Name != "Nation" && prop.Name != "Contract" && prop.Name != "LoanContract" && prop.Name != "Morale" && prop.Name != "RelationsTotal" && prop.Name != "Rating"
                     && (prop.PropertyType.Name == "Byte" || prop.PropertyType.Name == "SByte"))
                 {
-                    prop.SetValue(obj,sr.ReadSByte(), null);
+                    sbyte value = sr.ReadSByte();
+                    prop.SetValue(obj, prop.PropertyType == typeof(byte) ? (object)unchecked((byte)value) : value, null);
                 }
             }
             
