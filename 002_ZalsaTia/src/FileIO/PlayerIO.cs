@@ -24,9 +24,10 @@ namespace ZalsaTia.FileIO
         /// </summary>
         public static bool SavePlayerAttributes(Player p,string filepath)
         {
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(filepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                fs = new FileStream(filepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
                 BinaryWriter bw = new BinaryWriter(fs);
                 //born date
                 bw.Write((short) p.Born.DayOfYear);
@@ -68,6 +69,7 @@ namespace ZalsaTia.FileIO
             }
             catch (Exception e)
             {
+                if (fs != null) fs.Close();
                 MessageBox.Show(e.Message, "ERROR");
                 return false;
             }
@@ -105,9 +107,10 @@ namespace ZalsaTia.FileIO
         /// </summary>
         public static bool ReadPlayerAttributes(Player p, string filepath)
         {
+            System.IO.FileStream fs = null;
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                fs = new System.IO.FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.IO.BinaryReader sr = new System.IO.BinaryReader(fs);
 
                 //born date
@@ -144,6 +147,7 @@ namespace ZalsaTia.FileIO
             }
             catch (Exception e)
             {
+                if (fs != null) fs.Close();
                 MessageBox.Show(e.Message, "ERROR");
                 return false;
             }
