@@ -32,7 +32,7 @@ namespace ZalsaTia.FileIO
                 fs.Close();
                 return true;
             }
-            catch (Exception) { return false; }
+            catch (Exception) { try { fs.Close(); } catch (Exception) { } return false; }
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace ZalsaTia.FileIO
             BinaryReader sr = new BinaryReader(fs);
             try
             {
-                p.Born = new DateTime(sr.ReadInt64());
+                p.Born = DateTime.FromBinary(sr.ReadInt64());
                 p.CA = sr.ReadInt16();
                 p.PA = sr.ReadInt16();
                 p.Height = sr.ReadByte();
@@ -56,7 +56,7 @@ namespace ZalsaTia.FileIO
                 fs.Close();
                 return p;
             }
-            catch (Exception) { return null; }
+            catch (Exception) { fs.Close(); return null; }
         }
     }
 
