@@ -39,6 +39,8 @@ namespace ZalsaTia.FileIO
             }
             catch (Exception)
             {
+                try { writer.Close(); } catch (Exception) { }
+                fileStream.Dispose();
                 return false;
             }
         }
@@ -55,7 +57,7 @@ namespace ZalsaTia.FileIO
             BinaryReader reader = new BinaryReader(fileStream);
             try
             {
-                p.Born = new DateTime(reader.ReadInt64());
+                p.Born = DateTime.FromBinary(reader.ReadInt64());
                 p.CA = reader.ReadInt16();
                 p.PA = reader.ReadInt16();
                 p.Height = reader.ReadByte();
@@ -69,6 +71,8 @@ namespace ZalsaTia.FileIO
             }
             catch (Exception)
             {
+                reader.Close();
+                fileStream.Dispose();
                 return null;
             }
         }
