@@ -237,6 +237,7 @@ namespace ZalsaTia.Freezer
                     // The file is written before the in-memory copy is stored. If the disk write
                     // throws, the player is not frozen at all.
                     doc.Save(fileName);
+                    AllPlayers[p.ID] = fileName;
 
                     // The in-memory copy lets each refresh re-apply the snapshot without touching
                     // the disk.
@@ -785,9 +786,11 @@ namespace ZalsaTia.Freezer
                 string path = AppDomain.CurrentDomain.BaseDirectory + "Frozen Players\\" + Global.CurrentSaveGame;
 
                 var serializer = new XmlSerializer(typeof(FreezerConfig));
-                TextReader reader = new StreamReader(path + "\\config.xml");
-                Config = (FreezerConfig)serializer.Deserialize(reader);
-                reader.Close();
+                using (TextReader reader = new StreamReader(path + "\\config.xml"))
+                {
+                    Config = (FreezerConfig)serializer.Deserialize(reader);
+                    reader.Close();
+                }
             }
             catch (Exception)
             {
