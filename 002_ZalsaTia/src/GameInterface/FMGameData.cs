@@ -152,6 +152,8 @@ namespace ZalsaTia.GameInterface
             Weathers = ObjectManager.Weathers;
             Injuries = ObjectManager.Injuries;
             Agreements = ObjectManager.Agreements;
+            Awards = ObjectManager.Awards;
+            MediaSources = ObjectManager.MediaSources;
         }
     }
 }
