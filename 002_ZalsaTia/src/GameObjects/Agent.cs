@@ -478,7 +478,7 @@ namespace ZalsaTia.GameObjects
                 Relation r;
 
                 //procura na lista
-                r = Relations.Count > 0 ? Relations[0] : null;
+                r = Relations != null && Relations.Count > 0 ? Relations[0] : null;
                 if (r != null)
                 {
                     globalFlag = r.Flag;
