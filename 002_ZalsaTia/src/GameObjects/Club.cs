@@ -38,7 +38,7 @@ namespace ZalsaTia.GameObjects
             {
                 return Name;
             }
-            else if (ShortName != "")
+            else if (!string.IsNullOrEmpty(ShortName))
             {
                 return ShortName;
             }
@@ -1048,11 +1048,11 @@ namespace ZalsaTia.GameObjects
             get
             {
                 // An offset of -1 marks loans as unsupported and gives 0. The count comes from
-                // GetNumberOfPreAllocatedObjects, the call MaxRelations uses for capacity, rather
-                // than from GetNumberOfObjects.
+                // GetNumberOfObjects, the entries in use, rather than from the capacity given by
+                // GetNumberOfPreAllocatedObjects.
                 if (ClubOffsets.Debts == -1)
                     return 0;
-                return (byte)ProcessManager.GetNumberOfPreAllocatedObjects(MemoryAddress + ClubOffsets.Debts, 4);
+                return (byte)ProcessManager.GetNumberOfObjects(MemoryAddress + ClubOffsets.Debts, 4);
             }
         }
 
