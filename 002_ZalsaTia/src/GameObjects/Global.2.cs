@@ -73,9 +73,8 @@ namespace ZalsaTia.GameObjects
                         Nation countryActiveObject;
 
                         // A nation whose first team is at this address is returned in place of the
-                        // club. A nation with an empty team list throws here, which also ends in
-                        // null.
-                        if ((countryActiveObject = ObjectManager.Countries.Find(a => a.Teams != null && a.Teams[0].MemoryAddress == add)) != null)
+                        // club. A nation with an empty team list is skipped.
+                        if ((countryActiveObject = ObjectManager.Countries.Find(a => a.Teams != null && a.Teams.Any() && a.Teams[0].MemoryAddress == add)) != null)
                         {
                             return countryActiveObject;
                         }
