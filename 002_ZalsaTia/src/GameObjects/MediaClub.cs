@@ -34,7 +34,7 @@ namespace ZalsaTia.GameObjects
         public override string ToString()
         {
             string url = URL;
-            if (string.IsNullOrEmpty(url)) return Club.ToString();
+            if (string.IsNullOrEmpty(url)) return System.Convert.ToString(Club);
             // For example, a club with a URL set shows as the club, a dash and then the URL.
             return Club + " - " + URL;
         }
