@@ -237,7 +237,7 @@ namespace ZalsaTia.GameObjects
 
                 int year = Global.IngameDate.Year - value;
 
-                current = new DateTime(year, current.Month, current.Day);
+                current = new DateTime(year, current.Month, Math.Min(current.Day, DateTime.DaysInMonth(year, current.Month)));
 
                 ProcessManager.WriteDateTime(current, PersonMemoryAddress + PersonOffsets.DateOfBirth);
             }
