@@ -108,14 +108,14 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                Bonus bonus = Bonus.Find(p => p.Type == BonusType.AppearanceFee);
+                Bonus bonus = FindBonus(BonusType.AppearanceFee);
                 if (bonus != null)
                     return bonus.Value;
                 return 0;
             }
             set
             {
-                Bonus bonus = Bonus.Find(p => p.Type == BonusType.AppearanceFee);
+                Bonus bonus = FindBonus(BonusType.AppearanceFee);
                 if (bonus != null)
                     bonus.Value = value;
             }
@@ -129,14 +129,14 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                Bonus bonus = Bonus.Find(p => p.Type == BonusType.GoalBonus);
+                Bonus bonus = FindBonus(BonusType.GoalBonus);
                 if (bonus != null)
                     return bonus.Value;
                 return 0;
             }
             set
             {
-                Bonus bonus = Bonus.Find(p => p.Type == BonusType.GoalBonus);
+                Bonus bonus = FindBonus(BonusType.GoalBonus);
                 if (bonus != null)
                     bonus.Value = value;
             }
@@ -149,14 +149,14 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                Bonus bonus = Bonus.Find(p => p.Type == BonusType.CleanSheetBonus);
+                Bonus bonus = FindBonus(BonusType.CleanSheetBonus);
                 if (bonus != null)
                     return bonus.Value;
                 return 0;
             }
             set
             {
-                Bonus bonus = Bonus.Find(p => p.Type == BonusType.CleanSheetBonus);
+                Bonus bonus = FindBonus(BonusType.CleanSheetBonus);
                 if (bonus != null)
                     bonus.Value = value;
             }
@@ -377,9 +377,10 @@ namespace ZalsaTia.GameObjects
                 //read flag from first clausule
                 int flag = 0;
                 Clausule firstClausule = null;
-                if (Clausules.Count > 0)
+                List<Clausule> clausules = Clausules;
+                if (clausules != null && clausules.Count > 0)
                 {
-                    firstClausule = Clausules[0];
+                    firstClausule = clausules[0];
                     if (firstClausule != null)
                         flag = firstClausule.Flag;
                 }
@@ -442,6 +443,14 @@ namespace ZalsaTia.GameObjects
         }
 
         //Bonus
+        private Bonus FindBonus(BonusType type)
+        {
+            List<Bonus> list = Bonus;
+            if (list == null)
+                return null;
+            return list.Find(p => p.Type == type);
+        }
+
         private int BonusAddress
         {
             get
