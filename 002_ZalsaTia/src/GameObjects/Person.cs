@@ -256,7 +256,7 @@ namespace ZalsaTia.GameObjects
                     return null;
                 }
             }
-            set { ProcessManager.WriteInt32(value.MemoryAddress, PersonMemoryAddress + PersonOffsets.CityOfBirth); }
+            set { ProcessManager.WriteInt32(value == null ? 0 : value.MemoryAddress, PersonMemoryAddress + PersonOffsets.CityOfBirth); }
         }
 
         [ReadOnly(true)]
