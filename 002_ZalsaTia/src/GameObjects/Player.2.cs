@@ -729,7 +729,7 @@ namespace ZalsaTia.GameObjects
                     // The rating is then rebuilt from a fresh PlayerStatic snapshot; otherwise the
                     // cached one is returned.
                     DateTime elapsedTime = new DateTime(Global.IngameDate.Ticks - lastRatingCalculation.Ticks);
-                    if (elapsedTime.Month > 3)
+                    if (elapsedTime.Month > 3 || elapsedTime.Year > 1)
                     {
                         PlayerStatic sp = new PlayerStatic(this);
                         lastRatingCalculation = Global.IngameDate;
@@ -1488,10 +1488,11 @@ namespace ZalsaTia.GameObjects
         {
             // On any failure this returns false and hands the exception back in error.
             bool state = false;
+            StreamWriter sr = null;
             try
             {
                 error = null;
-                StreamWriter sr = new StreamWriter(fname);
+                sr = new StreamWriter(fname);
                 sr.WriteLine("Personal Information");
                 sr.WriteLine("Name;ID;Nation;Born;Height;Weight;Value;Price;Int Caps;Int Goals;Sub Caps;Sub Goals");
                 // Fields are separated by semicolons. Value and Price have the currency symbol
@@ -1646,6 +1647,16 @@ namespace ZalsaTia.GameObjects
             {
                 error = e;
                 state = false;
+                if (sr != null)
+                {
+                    try
+                    {
+                        sr.Dispose();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
             }
             return state;
         }
