@@ -801,12 +801,11 @@ namespace ZalsaTia.GameObjects
                 }
                 else
                 {
-                    // The elapsed ticks are turned into a DateTime counted from 1 January of year
-                    // 1, so Month > 3 means at least 90 days have passed. Example: 100 days gives
-                    // 11 April, month 4, so ratings are recomputed; 60 days gives 2 March, month
-                    // 3, so the cache is kept.
-                    DateTime tick = new DateTime(Global.IngameDate.Ticks - lastRatingCalculation.Ticks);
-                    if(tick.Month > 3) // 3 months
+                    // The elapsed in-game time is taken as a TimeSpan, and ratings are recomputed
+                    // once at least 90 days have passed or the date has gone back. Example: 100
+                    // days means ratings are recomputed; 60 days means the cache is kept.
+                    TimeSpan tick = Global.IngameDate - lastRatingCalculation;
+                    if(tick.TotalDays >= 90 || tick.Ticks < 0) // 3 months
                     {
                         PlayerStatic ps = new PlayerStatic(this);
                         this.lastRatingCalculation = Global.IngameDate;
@@ -1436,13 +1435,14 @@ namespace ZalsaTia.GameObjects
         public bool ExportToCSV(string fname,out Exception error)
         {
             bool result = false;
+            StreamWriter writer = null;
             try
             {
                 error = null;
                 // Writes semicolon-separated sections, each a title line, a header line and a
                 // value line, with blank lines between them; StreamWriter replaces any existing
                 // file of that name.
-                StreamWriter writer = new StreamWriter(fname);
+                writer = new StreamWriter(fname);
                 writer.WriteLine("Personal Information");
                 writer.WriteLine("Name;ID;Nation;Born;Height;Weight;Value;Price;Int Caps;Int Goals;Sub Caps;Sub Goals");
                 // Value and price get the current currency symbol appended with no separator.
@@ -1555,6 +1555,10 @@ namespace ZalsaTia.GameObjects
                 // on success error is null.
                 error = ex;
                 result = false;
+            }
+            finally
+            {
+                if (writer != null) writer.Close();
             }
             return result;
         }
@@ -1988,11 +1992,16 @@ namespace ZalsaTia.GameObjects
                     {
                         // An existing LikesCountry relation of either age band is repointed to the
                         // country and the method returns at once. Otherwise ri ends as the last
-                        // relation whose type is outside the four club- and country-grown types.
+                        // relation whose type is outside the four club- and country-grown types
+                        // and is not a registration or nationality relation.
                         if(r.Type != RelationType.FormedAtClub_0_21 &&
                             r.Type != RelationType.FormedAtClub_15_21 &&
                             r.Type != RelationType.LikesCountry_0_21 &&
-                            r.Type != RelationType.LikesCountry_15_21)
+                            r.Type != RelationType.LikesCountry_15_21 &&
+                            r.Type != RelationType.LeagueRegistration &&
+                            r.Type != RelationType.SquadRegistration &&
+                            r.Type != RelationType.UEFARegistration &&
+                            r.Type != RelationType.OtherNationality)
                         {
                             ri = r;
                         }
@@ -2007,8 +2016,8 @@ namespace ZalsaTia.GameObjects
                     }
                     if (ri == null)
                     {
-                        // If every relation is of those four types, the first relation is reused.
-                        ri = p.Relations[0];
+                        // Otherwise the first club-grown relation, if any, is reused.
+                        ri = p.Relations.Find(rel => rel.Type == RelationType.FormedAtClub_0_21 || rel.Type == RelationType.FormedAtClub_15_21);
                     }
                     if (ri != null)
                     {
@@ -2050,7 +2059,11 @@ namespace ZalsaTia.GameObjects
                     if( r.Type != RelationType.FormedAtClub_0_21 &&
                         r.Type != RelationType.FormedAtClub_15_21 &&
                         r.Type != RelationType.LikesCountry_15_21 &&
-                        r.Type != RelationType.LikesCountry_0_21)
+                        r.Type != RelationType.LikesCountry_0_21 &&
+                        r.Type != RelationType.LeagueRegistration &&
+                        r.Type != RelationType.SquadRegistration &&
+                        r.Type != RelationType.UEFARegistration &&
+                        r.Type != RelationType.OtherNationality)
                     {
                         ri = r;
                     }
@@ -2065,7 +2078,7 @@ namespace ZalsaTia.GameObjects
                 }
                 if (ri == null)
                 {
-                    ri = p.Relations[0];
+                    ri = p.Relations.Find(rel => rel.Type == RelationType.LikesCountry_15_21 || rel.Type == RelationType.LikesCountry_0_21);
                 }
                 if (ri != null)
                 {
