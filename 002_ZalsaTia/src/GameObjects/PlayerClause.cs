@@ -36,6 +36,13 @@ namespace ZalsaTia.GameObjects
                     || PlayerClauseOffsets.flagPlayerBuyBack == -1
                     || PlayerClauseOffsets.flagSellOnClause == -1)
                 {
+                    int knownFlag = this.flag;
+                    if (PlayerClauseOffsets.flagAppearenceMoney != -1 && knownFlag == PlayerClauseOffsets.flagAppearenceMoney)
+                        return ClauseType.AppearenceMoney;
+                    if (PlayerClauseOffsets.flagSellOnClause != -1 && knownFlag == PlayerClauseOffsets.flagSellOnClause)
+                        return ClauseType.SellOnClause;
+                    if (PlayerClauseOffsets.flagPlayerBuyBack != -1 && knownFlag == PlayerClauseOffsets.flagPlayerBuyBack)
+                        return ClauseType.PlayerBuyBack;
                     // A record counts as appearance money when its appearance byte maps to a known
                     // kind, the needed count is positive and the actual count is not negative. For
                     // example, type byte 2, NeededValue 10 and ActualValue 3 qualify. This test
