@@ -35,7 +35,7 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                return ProcessManager.ReadDateTime(this.MemoryAddress + PlayerOffsets.DateJoinedClub);
+                return ProcessManager.ReadDateTime(this.PersonMemoryAddress + PlayerOffsets.DateJoinedClub);
             }
             set
             {
@@ -251,7 +251,7 @@ namespace ZalsaTia.GameObjects
                 if (PlayerStaffOffsets.PreferedMoves == 0) return -1;
                 return ProcessManager.ReadInt64(this.MemoryAddress + PlayerStaffOffsets.PreferedMoves);
             }
-            set { ProcessManager.WriteInt64(value, this.MemoryAddress + PlayerStaffOffsets.PreferedMoves); }
+            set { if (PlayerStaffOffsets.PreferedMoves != 0) ProcessManager.WriteInt64(value, this.MemoryAddress + PlayerStaffOffsets.PreferedMoves); }
         }
 
         public int TeamAddress
