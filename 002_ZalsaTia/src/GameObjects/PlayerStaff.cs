@@ -362,7 +362,13 @@ namespace ZalsaTia.GameObjects
                     return ProcessManager.ReadInt64(MemoryAddress + PlayerStaffOffsets.PreferedMoves);
                 }
             }
-            set { ProcessManager.WriteInt64(value, MemoryAddress + PlayerStaffOffsets.PreferedMoves); }
+            set
+            {
+                if (PlayerStaffOffsets.PreferedMoves != 0)
+                {
+                    ProcessManager.WriteInt64(value, MemoryAddress + PlayerStaffOffsets.PreferedMoves);
+                }
+            }
         }
 
         #endregion
