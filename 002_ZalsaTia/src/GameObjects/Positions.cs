@@ -86,34 +86,35 @@ namespace ZalsaTia.GameObjects
 
 
 
-                // Adds 10 per role rated above 15; each check is skipped while the running total
-                // still equals that role's base. At most 60 plus 6 for sides, so the hundreds
-                // digit stays the main role.
-                if ((Goalkeeper > 15) && (p != 0))
+                int main = p;
+
+                // Adds 10 per role rated above 15, skipping the main role, whose base is kept in
+                // main. At most 60 plus 6 for sides, so the hundreds digit stays the main role.
+                if ((Goalkeeper > 15) && (main != 0))
                 {
                     p += 10;
                 }
-                if ((Defender > 15)  && (p != 100))
+                if ((Defender > 15)  && (main != 100))
                 {
                     p += 10;
                 }
-                if ((WingBack > 15)  && (p != 200))
+                if ((WingBack > 15)  && (main != 200))
                 {
                     p += 10;
                 }
-                if ((DefensiveMidfielder > 15)  && (p != 300))
+                if ((DefensiveMidfielder > 15)  && (main != 300))
                 {
                     p += 10;
                 }
-                if ((Midfielder > 15)  && (p != 400))
+                if ((Midfielder > 15)  && (main != 400))
                 {
                     p += 10;
                 }
-                if ((AttackingMidfielder > 15)  && (p != 500))
+                if ((AttackingMidfielder > 15)  && (main != 500))
                 {
                     p += 10;
                 }
-                if ((Attacker > 15) && (p != 600))
+                if ((Attacker > 15) && (main != 600))
                 {
                     p += 10;
                 }
