@@ -23,8 +23,7 @@ namespace ZalsaTia.GameObjects {
                     ObjectManager.Players.Find ( p => p.PlayerSID == data );
             }
             set {
-                ProcessManager.WriteInt32 ( value.PersonMemoryAddress,
-                    MemoryAddress + TransferOffsets.TransferInfo_Player );
+                ProcessManager.WriteInt32 ( value.PlayerSID, MemoryAddress );
             }
         }
 
