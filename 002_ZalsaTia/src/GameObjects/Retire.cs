@@ -40,7 +40,7 @@ namespace ZalsaTia.GameObjects
             }
             set
             {
-                ProcessManager.WriteInt32(value.PersonMemoryAddress, MemoryAddress + TransferOffsets.TransferInfo_Player);
+                ProcessManager.WriteInt32(value.PlayerSID, MemoryAddress);
             }
         }
 
