@@ -191,7 +191,7 @@ namespace ZalsaTia.GameObjects
 
                 // Named jobs look up their own entry under /MainWindow/JobType/<name>/@Name. An
                 // unnamed value uses the shared J entry, with its digits in the second argument.
-                if (!isNumeric) s = NORVATEC_Core.Managers.LanguageManager.getString("/MainWindow/JobType/" + s + "/@Name", "BAD_LANG_FILE->" + n.ToString());
+                if (!isNumeric) s = NORVATEC_Core.Managers.LanguageManager.getString("/MainWindow/JobType/" + s + "/@Name", "BAD_LANG_FILE->" + s);
                 else s = NORVATEC_Core.Managers.LanguageManager.getString("/MainWindow/JobType/J/@Name", "BAD_LANG_FILE->" + s);
 
                 return s;
