@@ -261,7 +261,7 @@ namespace ZalsaTia.GameObjects
                 if (!Int32.TryParse(res, out i))
                 {
                     // A named value looks up the language entry keyed by its own member name.
-                    res = LanguageManager.getString("/MainWindow/JobType/" + res + "/@Name", "BAD_LANG_FILE->" + i);
+                    res = LanguageManager.getString("/MainWindow/JobType/" + res + "/@Name", "BAD_LANG_FILE->" + res);
                 }
                 else
                 {
