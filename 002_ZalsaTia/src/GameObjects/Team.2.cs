@@ -331,9 +331,12 @@ namespace ZalsaTia.GameObjects
             }
 
             // This uses the Shortname for the club as well as the type of team
+            Club club = this.Club;
+            if (club == null)
+                return label;
             if (label != "")
-                return (this.Club.ShortName.ToString() + " " + label);
-            else return this.Club.ShortName.ToString();
+                return (club.ShortName.ToString() + " " + label);
+            else return club.ShortName.ToString();
         }
     }
 }
