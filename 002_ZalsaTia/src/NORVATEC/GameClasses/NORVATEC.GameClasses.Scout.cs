@@ -226,6 +226,10 @@ namespace NORVATEC.GameClasses
             {
                 pPot = 100 - (negative / sa.MaxNegValue * 100) + 5;
             }
+            else if (negative == 0)
+            {
+                pPot = 100 + 5;
+            }
             else
             {
                 pPot = 0;
