@@ -173,7 +173,7 @@ namespace NORVATEC.GameClasses
 
             // Each point of gap between PA and CA adds 0.2: with PA 150 and CA 120, the 62.08
             // above becomes 68.08, and a PA below CA lowers the rating.
-            pRating.PotentialRating = pRating.ActualRating + (p.PA - p.CA) * 0.2;
+            pRating.PotentialRating = pRating.ActualRating + (p != null ? (p.PA - p.CA) * 0.2 : 0);
 
             // Both ratings are clamped to 99.99 when they reach 100 or more; nothing here sets a
             // lower bound.
