@@ -98,32 +98,39 @@ namespace NORVATEC_Core.Managers
                     content.AppendLine("Data: " + "\n" + exp.Data);
                 }
 
-                // The thread culture is saved before switching to en-US. The time and date in the
-                // entry header then use one format whatever the user's locale.
+                // The thread's cultures are saved before switching to en-US and restored even when
+                // writing fails. The time and date in the entry header then use one format
+                // whatever the user's locale.
                 CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
 
-                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-
-                using (FileStream fs = new FileStream(filePath, FileMode.Append))
+                try
                 {
-                    using (StreamWriter writer = new StreamWriter(fs))
+                    Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+
+                    using (FileStream fs = new FileStream(filePath, FileMode.Append))
                     {
-                        writer.WriteLine("----------------------------------------------------------------");
-                        writer.WriteLine("QuaroRia Soft - Football Manager 2011 Real Time Editor - ERROR LOG");
-                        writer.WriteLine("----------------------------------------------------------------");
-                        writer.WriteLine("");
-                        writer.WriteLine("(" + DateTime.Now.ToShortTimeString() + ") " + DateTime.Now.ToShortDateString());
-                        writer.WriteLine("");
-                        writer.WriteLine(content.ToString());
-                        writer.WriteLine("");
-                        writer.Close();
-                        fs.Close();
+                        using (StreamWriter writer = new StreamWriter(fs))
+                        {
+                            writer.WriteLine("----------------------------------------------------------------");
+                            writer.WriteLine("QuaroRia Soft - Football Manager 2011 Real Time Editor - ERROR LOG");
+                            writer.WriteLine("----------------------------------------------------------------");
+                            writer.WriteLine("");
+                            writer.WriteLine("(" + DateTime.Now.ToShortTimeString() + ") " + DateTime.Now.ToShortDateString());
+                            writer.WriteLine("");
+                            writer.WriteLine(content.ToString());
+                            writer.WriteLine("");
+                            writer.Close();
+                            fs.Close();
+                        }
                     }
                 }
-
-                Thread.CurrentThread.CurrentCulture = culture;
-                Thread.CurrentThread.CurrentUICulture = culture;
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    Thread.CurrentThread.CurrentUICulture = uiCulture;
+                }
             }
             catch (Exception error)
             {
