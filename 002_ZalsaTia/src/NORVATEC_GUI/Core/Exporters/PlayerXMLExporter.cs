@@ -60,6 +60,11 @@ namespace NORVATEC_GUI.Core.Exporters
             { 
                 completename = player.DisplayedName;
                 player.ExportToXML(folderPath + '\\' + completename + ".pxml", out exc);
+                if (exc != null)
+                {
+                    CurrentText = "Exporting '" + completename + "' profile failed: " + exc.Message;
+                    throw exc;
+                }
                 // Cancelling returns before the counters change, so the file just written is not
                 // counted in Current. DoWork still ends normally, so Complete is raised anyway.
                 if (_isCancelationPending)
@@ -121,7 +126,7 @@ namespace NORVATEC_GUI.Core.Exporters
             private set
             {
                 _indeterminate = value;
-                OnProgressChanged(EventArgs.Empty);
+                OnProgressIndeterminateChanged(EventArgs.Empty);
             }
         }
         public string Title
