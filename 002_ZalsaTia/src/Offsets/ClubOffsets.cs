@@ -297,6 +297,7 @@ namespace ZalsaTia.Offsets
             KitsAndColours = 56;
             TeamsListAddress = 80;
             TeamAddress = 80;
+            NumberOfTeams = 80;
             TeamNumber = 80;
             NumberOfClubs = 100;
             PlayersClausesAddress = 120;
