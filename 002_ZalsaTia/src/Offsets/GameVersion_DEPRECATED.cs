@@ -443,6 +443,7 @@ namespace ZalsaTia.Offsets
             TransfersDate.Address = 0x22D1EBC;
             RetireDates.Address = 0x22D17C0;
             SaveGameOffset = 0x22C0F50;
+            ClubsDebt.Address = -1;
 
        }
 
