@@ -34,7 +34,7 @@ namespace ZalsaTia.Offsets
 
             MediaSourcesOffsets.ID = 0x14;
             MediaSourcesOffsets.Name = 0x20;
-            MediaSourcesOffsets.URL = 0x22;
+            MediaSourcesOffsets.URL = 0x24;
             MediaSourcesOffsets.Types = 0x28;
             MediaSourcesOffsets.Nations = 0x50;
             MediaSourcesOffsets.LinkedMedia = 0x64;
