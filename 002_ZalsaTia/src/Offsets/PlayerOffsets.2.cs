@@ -59,13 +59,15 @@ namespace ZalsaTia.Offsets
         }
 
         /// <summary>
-        /// PlayerLength, ContractStartsBy, LoanContractStartsBy, InterestedClubs,
-        /// CurrentPlayingAbility, PotentialPlayingAbility and Harbit1 are not assigned here. They
-        /// keep the values of whatever ran before.
+        /// PlayerLength, ContractStartsBy, LoanContractStartsBy and InterestedClubs are not
+        /// assigned here. They keep the values of whatever ran before.
         /// </summary>
         public static void setFM_11_0_0()
         {
             PersonOffsets.setFM_11_0_0();
+            CurrentPlayingAbility = 0x114;
+            PotentialPlayingAbility = 0x116;
+            Harbit1 = 0x120;
             InjuryFromAddress = 0x04;
             BanFromAddress = 0x0C;
             PreferedMoves = 0xA8;
@@ -108,6 +110,9 @@ namespace ZalsaTia.Offsets
         public static void setFM_11_1_0()
         {
             PersonOffsets.setFM_11_1_0();
+            CurrentPlayingAbility = 0x114;
+            PotentialPlayingAbility = 0x116;
+            Harbit1 = 0x120;
             InjuryFromAddress = 0x04;
             BanFromAddress = 0x0C;
             PreferedMoves = 0xa8;
@@ -153,6 +158,9 @@ namespace ZalsaTia.Offsets
         public static void setMAC_FM_11_2_1()
         {
             PersonOffsets.setMAC_FM_11_2_1();
+            CurrentPlayingAbility = 0x108;
+            PotentialPlayingAbility = 0x10A;
+            Harbit1 = 0x114;
             InjuryFromAddress = 0x04;
             BanFromAddress = 0x0C;
             PreferedMoves = 0xa8;
