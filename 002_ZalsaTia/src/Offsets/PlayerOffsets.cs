@@ -323,6 +323,7 @@ namespace ZalsaTia.Offsets
             DeclaredForNation = 346;
             Morale = 344;
             PersonMemoryAddress = 356;
+            ContractId = 376;
             RecentPlan = 380;
             PlayerNumber = 436;
             PersonalityAddress = 468;
