@@ -138,7 +138,7 @@ namespace ZalsaTia.Offsets
             U21InternationalCaps = 0x275;
             InternationalGoals = 0x276;
             U21InternationalGoals = 0x277;
-            StaffLength = 0x274;
+            StaffLength = 0x280;
             PersonMemoryAddress = 0x174;
         }
 
