@@ -14,9 +14,9 @@ namespace ZalsaTia.Offsets
         /// </summary>
         public static void setFM_12_0_1()
         {
-            Goalkeeper = 0x20;
-            Sweeper = 0x21;
-            Defender = 0x22;
+            Goalkeeper = 0x16;
+            Sweeper = 0x17;
+            Defender = 0x18;
             DefensiveMidfielder = 0x19;
             Midfielder = 0x1A;
             AttackingMidfielder = 0x1B;
