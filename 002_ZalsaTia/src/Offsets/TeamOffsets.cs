@@ -149,8 +149,8 @@ namespace ZalsaTia.Offsets
             NumberOfPhysio = 0xAC;
             StaffAddress = 0xB0;
             NumberOfStaff = 0xB4;
-            PlayersAddress = 0xB0;
-            NumberOfPlayers = 0xB4;
+            PlayersAddress = 0xB8;
+            NumberOfPlayers = 0xBC;
             LeagueAddress = 0x100;
             StadiumAddress = 0x110;
             ManagerAddress = 0x114;
