@@ -160,10 +160,11 @@ namespace ZalsaTia.Scouting
                     // remaining files still load.
                     try
                     {
-                        TextReader textReader = new StreamReader(filename);
-                        Formation newForm = (Formation)formationXmlSerializer.Deserialize(textReader);
-                        textReader.Close();
-                        formations.Add(newForm);
+                        using (TextReader textReader = new StreamReader(filename))
+                        {
+                            Formation newForm = (Formation)formationXmlSerializer.Deserialize(textReader);
+                            formations.Add(newForm);
+                        }
                     }
                     catch (Exception e)
                     {
@@ -206,11 +207,12 @@ namespace ZalsaTia.Scouting
             // rated 0, the result is null. On a tie the earlier formation wins.
             double bestFormMax = 0;
             Formation f = null;
+            formationRatings.Clear();
             foreach (Formation form in formations)
             {
                 double bestFormCurr = calculateRatingFormation(form, cond);
-                // Each call appends one entry per formation. The list is not cleared here, so
-                // repeated calls add up.
+                // Each call appends one entry per formation. The list is cleared at the start of
+                // each call, so it holds only the latest ratings.
                 formationRatings.Add(new KeyValuePair<string,double>(form.TaticName,bestFormCurr));
                 if (bestFormCurr > bestFormMax)
                 {
