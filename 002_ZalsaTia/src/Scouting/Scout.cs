@@ -125,13 +125,15 @@ namespace ZalsaTia.Scouting
         {
             try
             {
-                TextReader reader = new StreamReader(path);
-                XmlSerializer serializer = new XmlSerializer(typeof(List<GeneralPosition>));
-                // The deserialised list replaces GeneralPositions outright. Positions absent from
-                // the file are not carried over from the previous list; the rating lookups
-                // recreate them with defaults when asked.
-                GeneralPositions = (List<GeneralPosition>)serializer.Deserialize(reader);
-                reader.Close();
+                using (TextReader reader = new StreamReader(path))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(List<GeneralPosition>));
+                    // The deserialised list replaces GeneralPositions outright. Positions absent
+                    // from the file are not carried over from the previous list; the rating
+                    // lookups recreate them with defaults when asked.
+                    GeneralPositions = (List<GeneralPosition>)serializer.Deserialize(reader);
+                    reader.Close();
+                }
                 // Rebuilds whatever calculateMaxs derives from the loaded weights before any
                 // rating uses them.
                 foreach (GeneralPosition pos in GeneralPositions)
@@ -159,10 +161,12 @@ namespace ZalsaTia.Scouting
             try
             {
                 // Reads only the BinaryFormatter form written by saveScoutSettingsOLD.
-                Stream stream = File.Open(path, FileMode.Open);
-                BinaryFormatter bformatter = new BinaryFormatter();
-                GeneralPositions = (List<GeneralPosition>)bformatter.Deserialize(stream);
-                stream.Close();
+                using (Stream stream = File.Open(path, FileMode.Open))
+                {
+                    BinaryFormatter bformatter = new BinaryFormatter();
+                    GeneralPositions = (List<GeneralPosition>)bformatter.Deserialize(stream);
+                    stream.Close();
+                }
                 foreach (GeneralPosition pos in GeneralPositions)
                 {
                     pos.calculateMaxs();
@@ -204,8 +208,9 @@ namespace ZalsaTia.Scouting
             }
             else
             {
-                // A configured path whose file no longer exists falls back to the defaults.
-                try { if (File.Exists(settingsPath)) loadScoutSettings(settingsPath); else loadDefaultGeneralSettings(); }
+                // A configured path whose file no longer exists or fails to load falls back to the
+                // defaults.
+                try { if (!File.Exists(settingsPath) || !loadScoutSettings(settingsPath)) loadDefaultGeneralSettings(); }
                 catch (Exception)
                 {
                     //setup default
@@ -215,18 +220,14 @@ namespace ZalsaTia.Scouting
         }
 
         /// <summary>
-        /// Prefers the default file if one exists; otherwise builds the built-in sets. These are
-        /// appended to GeneralPositions, so the list must already exist. A second call repeats
-        /// every position, and lookups then use the first match.
+        /// Prefers the default file if one exists and loads; otherwise builds the built-in sets.
+        /// These are appended to GeneralPositions, so the list must already exist. A second call
+        /// repeats every position, and lookups then use the first match.
         /// </summary>
         public static void loadDefaultGeneralSettings()
         {
             //Lets see if a default exists
-            if (File.Exists(defaultPath))
-            {
-                loadScoutSettings(defaultPath);
-            }
-            else
+            if (!File.Exists(defaultPath) || !loadScoutSettings(defaultPath))
             {
 
             // Only GK gets explicit weights here; every other position takes what the
