@@ -491,8 +491,14 @@ namespace ZalsaTia.Settings
                 // filling this one. References held to the old instance keep the old values. Reset
                 // works on this instance while Save writes the static one, so call Load on
                 // NORVATECSettings.Config.
-                Settings.NORVATECSettings.Config = (Config)x.Deserialize(reader);
-                reader.Close();
+                try
+                {
+                    Settings.NORVATECSettings.Config = (Config)x.Deserialize(reader);
+                }
+                finally
+                {
+                    reader.Close();
+                }
 
                 // A file without currencies gets the three defaults back. Other null lists are
                 // left null.
