@@ -98,6 +98,7 @@ namespace ZalsaTia.SupportedVersions
             // The scan covers the base plus or minus 600000 in 4-byte steps, which is 300001
             // aligned candidates, stopping at the first that passes both checks.
             int address = 68217224;
+            int origDate = this.MemoryAddresses.CurrentDateTime.Address;
 
             for (int diff = -600000; diff <= 600000; diff += 4)
             {
@@ -124,6 +125,12 @@ namespace ZalsaTia.SupportedVersions
                         break;
                     }
                 }
+            }
+            if (!flag)
+            {
+                this.MemoryAddresses.CurrentDateTime.Address = origDate;
+                ((VersionMemoryAddresses)this.MemoryAddresses).updateDateTimeDependentOffsets();
+                return false;
             }
             // Moves SaveGameOffset by the same distance the date address moved from its base. For
             // example, a date found at base+8 gives knownDiff -8, so SaveGameOffset grows by 8.
@@ -250,7 +257,7 @@ namespace ZalsaTia.SupportedVersions
 
                 // The version text is part of the file name, so each detected version gets its own
                 // .dat file and a later save for the same version replaces it.
-                using (StreamWriter outfile = new StreamWriter(folderPath + "\\MAC_GENERIC_12_0_0_v" + this._version + ".dat"))
+                using (StreamWriter outfile = new StreamWriter(folderPath + Path.DirectorySeparatorChar + "MAC_GENERIC_12_0_0_v" + this._version + ".dat"))
                 {
                     if (generateCodeAgain)
                         GenerateGenericVersionCode();
@@ -258,7 +265,7 @@ namespace ZalsaTia.SupportedVersions
                     outfile.Write(GetGenericVersionCode());
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { return false; }
 
             return true;
         }
@@ -396,6 +403,7 @@ namespace ZalsaTia.SupportedVersions
             {
                 bool flag = false;
                 int address = (int)68217224;
+                int origDate = this.MemoryAddresses.CurrentDateTime.Address;
 
                 // A narrow scan of the base plus or minus 100 in 4-byte steps, 51 candidates,
                 // around the constructor's initial date address rather than one AutoDetect found.
@@ -419,12 +427,14 @@ namespace ZalsaTia.SupportedVersions
                         }
                     }
                 }
+                this.MemoryAddresses.CurrentDateTime.Address = origDate;
+                ((VersionMemoryAddresses)this.MemoryAddresses).updateDateTimeDependentOffsets();
                 return flag;
             }
             finally
             {
                 // Runs on every exit, including the early true return, so the profile text matches
-                // the address where the scan stopped.
+                // the address kept after the scan.
                 GenerateGenericVersionCode();
             }
         }
@@ -437,6 +447,7 @@ namespace ZalsaTia.SupportedVersions
                 // The same 51-candidate scan as SetIngameDate, but around a base different from
                 // both the constructor's SaveGameOffset and UpdateSaveGameID's base.
                 int address = (int)45935456;
+                int origOffset = this.MemoryAddresses.SaveGameOffset;
 
                 for (int diff = -100; diff <= 100; diff += 4)
                 {
@@ -448,6 +459,7 @@ namespace ZalsaTia.SupportedVersions
                         return true;
                     }
                 }
+                this.MemoryAddresses.SaveGameOffset = origOffset;
                 return flag;
             }
             finally
@@ -463,6 +475,7 @@ namespace ZalsaTia.SupportedVersions
             {
                 bool flag = false;
                 int address = (int)45963864;
+                int origActive = this.MemoryAddresses.ActiveObject.Address;
 
                 // Global.version points at this instance while probing and is restored in finally,
                 // even if a read throws.
@@ -482,6 +495,7 @@ namespace ZalsaTia.SupportedVersions
                             return true;
                         }
                 }
+                this.MemoryAddresses.ActiveObject.Address = origActive;
                 return flag;
             }
             finally
