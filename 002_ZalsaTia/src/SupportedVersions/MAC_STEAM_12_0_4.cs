@@ -49,13 +49,12 @@ namespace ZalsaTia.SupportedVersions
         }
 
         /// <summary>
-        /// Only file access is checked: the process version text must end with 12.0.4f233648 under
+        /// For every access method the process version text must end with 12.0.4f233648 under
         /// an invariant-culture comparison, so a description ending in 12.0.4f233649 is rejected.
-        /// Every other access method returns true without looking at the process.
         /// </summary>
         public bool SupportsProcess(GameProcess process, AccessMethod method)
         {
-            if ((method == AccessMethod.File) && !process.VersionDescription.EndsWith("12.0.4f233648", System.StringComparison.InvariantCulture))
+            if (!process.VersionDescription.EndsWith("12.0.4f233648", System.StringComparison.InvariantCulture))
                 return false;
 
             return true;
