@@ -594,9 +594,12 @@ namespace ZalsaTia.WonderKid_Generator
            try
            {
                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(WonderKidXMLFormat));
-               System.IO.TextReader textReader = new System.IO.StreamReader(AppDomain.CurrentDomain.BaseDirectory + "\\WonderKidGenerator\\settings.xml");
-               WonderKidXMLFormat settings = (WonderKidXMLFormat)serializer.Deserialize(textReader);
-               textReader.Close();
+               WonderKidXMLFormat settings;
+               using (System.IO.TextReader textReader = new System.IO.StreamReader(AppDomain.CurrentDomain.BaseDirectory + "\\WonderKidGenerator\\settings.xml"))
+               {
+                   settings = (WonderKidXMLFormat)serializer.Deserialize(textReader);
+                   textReader.Close();
+               }
 
                AdditionalKeyAttributesProbabilities = settings.AdditionalKeyAttributesProbabilities;
                KeyAttributesProbabilities = settings.KeyAttributesProbabilities;
