@@ -83,6 +83,12 @@ staff 200 Dora Kent 1960-02-29 110 130 CoachingAttributes.Tactical=18 club=10 na
             Load(image);
             Staff staff = Assert.IsType<Staff>(Global.ActiveObject);
             Assert.Equal(200, staff.ID);
+
+            // A club's screen shows its first team; the image's nations have no teams of their own.
+            GameImageWriter.Write(Game + "active club 10", image);
+            Load(image);
+            Club club = Assert.IsType<Club>(Global.ActiveObject);
+            Assert.Equal(10, club.ID);
         }
 
         [Fact]

@@ -87,7 +87,7 @@ namespace ZalsaTia.GameObjects
                         int addr = ObjectManager.Teams.Where(a => a.MemoryAddress == objAddress).Single().MemoryAddress;
                         // A team that is the first team of a nation resolves to that nation before
                         // falling back to the team's club.
-                        Nation active = ObjectManager.Countries.Find(a => a.Teams != null && a.Teams[0].MemoryAddress == addr);
+                        Nation active = ObjectManager.Countries.Find(a => a.Teams != null && a.Teams.Length > 0 && a.Teams[0].MemoryAddress == addr);
                         if (active != null) return active;
                         return ObjectManager.Teams.Where(a => a.MemoryAddress == objAddress).Single().Club;
                     }
