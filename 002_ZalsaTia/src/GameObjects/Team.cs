@@ -318,12 +318,15 @@ namespace ZalsaTia.GameObjects
             string r = "";
             //Get the team type name
             if ((r = NORVATEC_Core.Managers.LanguageManager.getString("/MainWindow/TreeView/Club/Team" + Type + "/@Name")) == "BAD LANG FILE") r = NORVATEC_Core.Managers.LanguageManager.getString("/MainWindow/TreeView/Club/TeamUnknown/@Name");
+            Club club = Club;
+            if (club == null)
+                return r;
             if (r != "")
             {
-                return Club.ShortName + " " + r;
+                return club.ShortName + " " + r;
             }
             else
-                return Club.ShortName;
+                return club.ShortName;
         }
     }
 }
