@@ -156,14 +156,15 @@ namespace NORVATEC.GameClasses
 
             // Each sum becomes a percentage of its maximum from the weight set, and a zero maximum
             // gives 0 for that part. The negative part scores inversely: actualNegative 100
-            // against MaxNegValue 500 gives 100 - 20 + 5 = 85. An actualNegative of 0 gives 0, not
-            // 105.
+            // against MaxNegValue 500 gives 100 - 20 + 5 = 85, and an actualNegative of 0 gives 105.
             if (actualPositive >= 0 && sa.MaxValue > 0)
                 actualBestRating = ((actualPositive / sa.MaxValue) * (Double)100);
             else
                 actualBestRating = 0;
             if (actualNegative > 0 && sa.MaxNegValue > 0)
                 potentialBestRating = 100 - (((Double)actualNegative / sa.MaxNegValue) * (Double)100) + (Double)5;
+            else if (actualNegative == 0)
+                potentialBestRating = 100 + (Double)5;
             else
                 potentialBestRating = 0;
 
