@@ -53,6 +53,7 @@ namespace ZalsaTia.Tests
             Assert.Equal(0x100, f.BestTeam.Single(t => t.Value == 1).Key);
             Assert.Equal(50 / 11.0, best.formationRatings.Single().Value, 6);
             Assert.Null(best.getBestFormation(101));
+            Assert.Equal(0, best.formationRatings.Single().Value);
         }
     }
 }

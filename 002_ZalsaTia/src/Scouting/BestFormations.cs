@@ -30,8 +30,7 @@ namespace ZalsaTia.Scouting
         public static List<Formation> formations;
 
         /// <summary>
-        /// Name and score of every formation scored by getBestFormation, appended and never
-        /// cleared, so a second call adds another full set after the first.
+        /// Name and score of every formation scored by the latest getBestFormation call.
         /// </summary>
         public List<KeyValuePair<string, double>> formationRatings;
         public BestFormations()
@@ -177,6 +176,7 @@ namespace ZalsaTia.Scouting
             double tmpRating;
             Formation bestFormation = null;
 
+            formationRatings.Clear();
             foreach (Formation form in formations)
             {
                 // The call also overwrites form.BestTeam, so the returned formation carries the
@@ -245,9 +245,10 @@ namespace ZalsaTia.Scouting
                 {
                     try
                     {
-                        textReader = new StreamReader(str);
-                        tmpFormation = (Formation)serializer.Deserialize(textReader);
-                        textReader.Close();
+                        using (textReader = new StreamReader(str))
+                        {
+                            tmpFormation = (Formation)serializer.Deserialize(textReader);
+                        }
                         formations.Add(tmpFormation);
                     }
                     catch (Exception e)
