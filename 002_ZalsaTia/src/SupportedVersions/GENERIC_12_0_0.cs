@@ -379,6 +379,7 @@ namespace ZalsaTia.SupportedVersions
             }
             catch (Exception)
             {
+                return false;
             }
               
             return true;
@@ -573,7 +574,7 @@ namespace ZalsaTia.SupportedVersions
 
         /// <summary>
         /// Finds the date address by matching a known date, checks the hit, and regenerates code
-        /// from whatever address it ends on.
+        /// from the address it keeps.
         /// </summary>
         public bool SetIngameDate(DateTime date)
         {
@@ -581,6 +582,7 @@ namespace ZalsaTia.SupportedVersions
             {
                 bool result = false;
                 int minOffsetValue = 48570184;
+                int origDate = MemoryAddresses.CurrentDateTime.Address;
 
                 // Alternates above and below the guess: base, base again at i = 0, base+4, base-4,
                 // base+8 and so on, out to ±50000, which is 12501 steps and 25002 reads.
@@ -617,7 +619,9 @@ namespace ZalsaTia.SupportedVersions
                     }
                 }
 
-                // No match leaves the address at the last candidate, base - 50000.
+                // No match puts the address back where it was.
+                MemoryAddresses.CurrentDateTime.Address = origDate;
+                ((VersionMemoryAddresses)MemoryAddresses).updateDateTimeDependentOffsets();
                 return result;
             }
             finally
@@ -636,6 +640,7 @@ namespace ZalsaTia.SupportedVersions
         {
             bool result = false;
             int minOffsetValue = 48570184; //first try address
+            int origDate = MemoryAddresses.CurrentDateTime.Address;
             // Scans from base - 600000 to base + 600000 in 4-byte steps, which is 300001
             // candidates, and stops at the first confirmed one.
             for (int i = -600000; i <= 600000; i = i + 4)
@@ -660,9 +665,15 @@ namespace ZalsaTia.SupportedVersions
                 }
             }
 
-            // Runs whether or not a match was found. Example: a date found at base + 4000 gives
-            // diff -4000, so SaveGameOffset moves +4000 as well. Without a match the address is
-            // the last candidate, base + 600000.
+            // Without a match the address is put back and nothing moves.
+            if (!result)
+            {
+                MemoryAddresses.CurrentDateTime.Address = origDate;
+                ((VersionMemoryAddresses)MemoryAddresses).updateDateTimeDependentOffsets();
+                return false;
+            }
+            // Example: a date found at base + 4000 gives diff -4000, so SaveGameOffset moves +4000
+            // as well.
             int diff = minOffsetValue - MemoryAddresses.CurrentDateTime.Address;
             MemoryAddresses.SaveGameOffset = MemoryAddresses.SaveGameOffset - diff;
 
@@ -743,7 +754,7 @@ namespace ZalsaTia.SupportedVersions
 
         /// <summary>
         /// Searches ±30000 around 45935456 in the same alternating order for an Int32 equal to id;
-        /// with no match SaveGameOffset ends at base - 30000. code is regenerated either way.
+        /// with no match SaveGameOffset keeps its value. code is regenerated either way.
         /// </summary>
         public bool SetSaveGameID(int id)
         {
@@ -751,6 +762,7 @@ namespace ZalsaTia.SupportedVersions
             {
                 bool result = false;
                 int minSaveGameIDValue = 45935456;
+                int origOffset = MemoryAddresses.SaveGameOffset;
 
                 for (int i = 0; i <= 30000; i = i + 4)
                 {
@@ -773,6 +785,7 @@ namespace ZalsaTia.SupportedVersions
                     }
                 }
 
+                MemoryAddresses.SaveGameOffset = origOffset;
                 return result;
             }
             finally
@@ -793,6 +806,7 @@ namespace ZalsaTia.SupportedVersions
             {
                 bool result = false;
                 int minAddressValue = 45963864;
+                int origActive = MemoryAddresses.ActiveObject.Address;
 
                 // Global.version points at this instance only during the search; the finally
                 // restores the previous value even on an early return or an exception.
@@ -821,6 +835,7 @@ namespace ZalsaTia.SupportedVersions
                     }
                 }
 
+                MemoryAddresses.ActiveObject.Address = origActive;
                 return result;
             }
             finally

@@ -123,6 +123,7 @@ namespace ZalsaTia.SupportedVersions
             }
             catch (Exception)
             {
+                return false;
             }
             return true;
         }
@@ -296,8 +297,7 @@ namespace ZalsaTia.SupportedVersions
         /// <summary>
         /// Probes base+i and then base-i for i = 0, 4, …, 50000, nearest first. A date match counts
         /// only if the derived continent table reads seven entries and the first one has a name.
-        /// The finally block regenerates code on every exit, so after a miss the text holds the
-        /// last probe, base-50000.
+        /// After a miss the address is put back. The finally block regenerates code on every exit.
         /// </summary>
         public bool SetIngameDate(DateTime date)
         {
@@ -305,6 +305,7 @@ namespace ZalsaTia.SupportedVersions
             {
                 bool found = false;
                 int baseCurrentDateTime = 48570184;
+                int origDate = this.MemoryAddresses.CurrentDateTime.Address;
                 for (int i = 0; i <= 50000; i += 4)
                 {
                     for (int j = 0; j <= 1; j++)
@@ -333,6 +334,8 @@ namespace ZalsaTia.SupportedVersions
                     }
                 }
 
+                this.MemoryAddresses.CurrentDateTime.Address = origDate;
+                (this.MemoryAddresses as VersionMemoryAddresses).updateDateTimeDependentOffsets();
                 return found;
             }
             finally
@@ -352,6 +355,7 @@ namespace ZalsaTia.SupportedVersions
 
 
             int baseCurrentDateTime = 48817448;
+            int origDate = this.MemoryAddresses.CurrentDateTime.Address;
             int distance;
             for (distance = (-150000 * 4); distance <= (150000 * 4); distance += 4)
             {
@@ -370,10 +374,15 @@ namespace ZalsaTia.SupportedVersions
                 }
             }
 
+            // Without a match the address is put back and the offset stays.
+            if (!found)
+            {
+                this.MemoryAddresses.CurrentDateTime.Address = origDate;
+                (this.MemoryAddresses as VersionMemoryAddresses).updateDateTimeDependentOffsets();
+                return false;
+            }
             // Shifts the save-game offset by the same distance the date moved. For example, a date
             // found 8 bytes above the base gives movedBytes -8 and raises SaveGameOffset by 8.
-            // Without a match the address rests at the last probe, base+600000, and the offset
-            // shifts by that amount.
             int movedBytes = baseCurrentDateTime - this.MemoryAddresses.CurrentDateTime.Address;
             this.MemoryAddresses.SaveGameOffset -= movedBytes;
             return found;
@@ -463,6 +472,7 @@ namespace ZalsaTia.SupportedVersions
             {
                 bool found = false;
                 int baseSaveGameOffset = 46181808;
+                int origOffset = this.MemoryAddresses.SaveGameOffset;
                 for (int i = 0; i <= 50000; i += 4)
                 {
                     for (int j = 0; j <= 1; j++)
@@ -484,6 +494,7 @@ namespace ZalsaTia.SupportedVersions
                     }
                 }
 
+                this.MemoryAddresses.SaveGameOffset = origOffset;
                 return found;
             }
             finally
@@ -507,6 +518,7 @@ namespace ZalsaTia.SupportedVersions
                 bool found = false;
 
                 int baseSaveGameOffset = 46210352;
+                int origActive = this.MemoryAddresses.ActiveObject.Address;
 
                 ZalsaTia.GameObjects.Global.version = this;
 
@@ -534,6 +546,7 @@ namespace ZalsaTia.SupportedVersions
                     }
                 }
 
+                this.MemoryAddresses.ActiveObject.Address = origActive;
                 return found;
             }
             finally
