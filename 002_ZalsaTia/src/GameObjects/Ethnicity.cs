@@ -1,44 +1,19 @@
 namespace ZalsaTia.GameObjects
 {
     /// <summary>
-    /// WM is 11, after TS, so the numbers don't follow pitch order.
+    /// Zero-based, so default(Ethnicity) is Northern_European, not an unset marker.
     /// </summary>
-    public enum EnumPlayerGeneralPositions
+    public enum Ethnicity
     {
-        GK = 0,
-        SW = 1,
-        CB = 2,
-        FB = 3,
-        WB = 4,
-        DM = 5,
-        M = 6,
-        AM = 7,
-        WG = 8,
-        FS = 9,
-        TS = 10,
-        WM = 11
-    }
-
-    /// <summary>
-    /// Numbers differ from the general list; don't cast between them.
-    /// </summary>
-    public enum EnumPlayerPositions
-    {
-        GK = 0,
-        SW = 1,
-        DL = 2,
-        DC = 3,
-        DR = 4,
-        WBL = 5,
-        WBR = 6,
-        DMC = 7,
-        ML = 8,
-        MC = 9,
-        MR = 10,
-        AML = 11,
-        AMC = 12,
-        AMR = 13,
-        FS = 14,
-        TS = 15
+        Northern_European = 0,
+        Mediterranean_Hispanic = 1,
+        North_African__Middle_Eastern = 2,
+        African_Caribbean = 3,
+        Asian = 4,
+        South_East_Asian = 5,
+        Pacific_Islander = 6,
+        Native_American = 7,
+        Native_Australian = 8,
+        Mixed_Race = 9
     }
 }

@@ -1,43 +1,24 @@
-/*
- * Holds one sbyte rating for each of fifteen pitch positions, goalkeeper and sweeper included, as
- * plain settable properties with no checks or logic.
- */
+using System;
+
 namespace ZalsaTia.StaticObjects
 {
     /// <summary>
-    /// Each value defaults to zero and may hold anything from -128 to 127, because nothing here
-    /// limits the range.
+    /// Rating per position and side, one signed byte each. These are plain properties, not memory
+    /// reads.
     /// </summary>
-    public class NewPositions
+    public class Positions
     {
-        public sbyte Sweeper { get; set; }
-
-        public sbyte Goalkeeper { get; set; }
-
-        public sbyte AttackerCentral { get; set; }
-
-        public sbyte AttackingMidCentral { get; set; }
-
-        public sbyte AttackingMidLeft { get; set; }
-
-        public sbyte AttackingMidRight { get; set; }
-
-        public sbyte DefenderCentral { get; set; }
-
-        public sbyte DefenderLeft { get; set; }
-
-        public sbyte DefenderRight { get; set; }
-
-        public sbyte DefensiveMidfielderCentral { get; set; }
-
-        public sbyte MidfielderCentral { get; set; }
-
-        public sbyte MidfielderLeft { get; set; }
-
-        public sbyte MidfielderRight { get; set; }
-
-        public sbyte WingBackLeft { get; set; }
-
-        public sbyte WingBackRight { get; set; }
+        public SByte Attacker { get; set; }
+        public SByte AttackingMidfielder { get; set; }
+        public SByte Centre { get; set; }
+        public SByte Defender { get; set; }
+        public SByte DefensiveMidfielder { get; set; }
+        public SByte FreeRole { get; set; }
+        public SByte Goalkeeper { get; set; }
+        public SByte Left { get; set; }
+        public SByte Midfielder { get; set; }
+        public SByte Right { get; set; }
+        public SByte Sweeper { get; set; }
+        public SByte WingBack { get; set; }
     }
 }
