@@ -15,7 +15,7 @@ namespace ZalsaTia.Tests
         private static List<string> PathsOffered(string listMethod)
         {
             string source = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "001_MiniNORVATEC", "src", "userAttributeItem.xaml.cs"));
+                "..", "..", "..", "..", "..", "MiniNORVATEC", "src", "userAttributeItem.xaml.cs"));
             int start = source.IndexOf("void " + listMethod + "()");
             int end = source.IndexOf("\n        }", start);
             List<string> paths = new List<string>();

@@ -15,7 +15,7 @@ namespace ZalsaTia.Tests
         public void TheStartPageIsCompiledWhereStartupUriLooksForIt()
         {
             DirectoryInfo output = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            string window = Path.Combine(output.FullName, "..", "..", "..", "..", "..", "001_MiniNORVATEC");
+            string window = Path.Combine(output.FullName, "..", "..", "..", "..", "..", "MiniNORVATEC");
             string startupUri = Regex.Match(File.ReadAllText(Path.Combine(window, "src", "App.xaml")), "StartupUri=\"([^\"]+)\"").Groups[1].Value;
 
             // WPF resolves the relative StartupUri at the application's root.
