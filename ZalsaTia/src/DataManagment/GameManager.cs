@@ -64,6 +64,20 @@ namespace ZalsaTia.DataManagment
 
         
         /// <summary>
+        /// Releases what the shared ProcessManager.fmProcess still holds before it is replaced: the
+        /// game file's stream, or the handle opened on the game process.
+        /// </summary>
+        private static void closeEarlierGame()
+        {
+            GameProcess earlier = ProcessManager.fmProcess;
+            if (earlier == null) return;
+            if (earlier.fileStream != null)
+                earlier.fileStream.Close();
+            if (earlier.accessMethod == AccessMethod.Process && earlier.Pointer != IntPtr.Zero)
+                MemoryAPI.CloseHandle(earlier.Pointer);
+        }
+
+        /// <summary>
         /// Loads the Game File, and final sets the supported version to the one that has everything working.
         /// </summary>
         /// <param name="filePath">Path of the game file (fm.exe, wsm.exe or fm.bbz)</param>
@@ -85,12 +99,9 @@ namespace ZalsaTia.DataManagment
                     g.Process = null;
                     g.accessMethod = AccessMethod.File;
                     
-                    // Any stream left open by an earlier file load is closed before the shared
+                    // What an earlier load still holds is released before the shared
                     // ProcessManager.fmProcess is replaced, so only one game file is held open.
-                    if (ProcessManager.fmProcess != null && ProcessManager.fmProcess.fileStream != null)
-                    {
-                        ProcessManager.fmProcess.fileStream.Close();
-                    }
+                    closeEarlierGame();
                     g.fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                     ProcessManager.fmProcess = g;
 
@@ -173,14 +184,7 @@ namespace ZalsaTia.DataManagment
             }
 
             GameProcess g = new GameProcess();
-            if (ProcessManager.fmProcess != null && ProcessManager.fmProcess.fileStream != null)
-            {
-                ProcessManager.fmProcess.fileStream.Close();
-            }
-            if (ProcessManager.fmProcess != null && ProcessManager.fmProcess.accessMethod == AccessMethod.Process && ProcessManager.fmProcess.Pointer != IntPtr.Zero)
-            {
-                MemoryAPI.CloseHandle(ProcessManager.fmProcess.Pointer);
-            }
+            closeEarlierGame();
             // The shared handle is replaced with a fresh, empty GameProcess before the search, so
             // a failed search leaves no earlier process in ProcessManager.fmProcess.
             ProcessManager.fmProcess = g;
