@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using System.Threading;
 using Xunit;
 using NORVATEC_Core.Managers;
@@ -51,17 +52,20 @@ namespace ZalsaTia.Tests
         [Fact]
         public void ExportsPlayersToXMLFiles()
         {
+            image.AddPlayer(0x500, 8, 9, 20, 100, 120, new DateTime(1992, 1, 1));
+            Encoding.UTF8.GetBytes("Silva7\0").CopyTo(image.Bytes, 0x500 + 0x3C8);   // the same name as player 7
             image.Attach(false);
             NORVATECSettings.Config = new Config { Currencies = new List<Currency> { new Currency { Name = "Euro", Value = 1.15, Symbol = "E" } } };
-            PlayerXMLExporter exporter = new PlayerXMLExporter(new List<Player> { new Player(0x100) }, folder, "Export");
+            PlayerXMLExporter exporter = new PlayerXMLExporter(new List<Player> { new Player(0x100), new Player(0x500) }, folder, "Export");
             ManualResetEvent done = new ManualResetEvent(false);
             exporter.Complete += (s, e) => done.Set();
 
             exporter.Start();
 
             Assert.True(done.WaitOne(10000));
-            Assert.Equal(1, exporter.Current);
+            Assert.Equal(2, exporter.Current);
             Assert.Contains("<Handling Value=\"12\" />", File.ReadAllText(Path.Combine(folder, "Ana Silva7.pxml")));
+            Assert.Contains("<Handling Value=\"9\" />", File.ReadAllText(Path.Combine(folder, "Ana Silva7 8.pxml")));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 using ZalsaTia.DataManagment;
+using ZalsaTia.SupportedVersions;
 
 namespace ZalsaTia.Tests
 {
@@ -26,6 +27,14 @@ namespace ZalsaTia.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void ALoadedCodeKeepsItsActiveObjectAddress()
+        {
+            GENERIC_12_1_0 version = new GENERIC_12_1_0();
+            Assert.True(version.LoadCode("Version 12.1.9\nCurrentDateTime 0x1000\nCurrentScreen 0x2000"));
+            Assert.Equal(0x2000, version.MemoryAddresses.ActiveObject.Address);
         }
     }
 }

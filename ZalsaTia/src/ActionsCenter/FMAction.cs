@@ -338,12 +338,13 @@ namespace ZalsaTia.ActionsCenter
                             if (c.Chairman != null)
                                 l.Add(c.Chairman);
 
+                            if (c.Coaches != null)
+                                l.AddRange(c.Coaches);
+                            if (c.Physio != null)
+                                l.AddRange(c.Physio);
+
                             foreach (Team t in c.Teams)
                             {
-                                if (c.Coaches != null)
-                                    l.AddRange(c.Coaches);
-                                if (c.Physio != null)
-                                    l.AddRange(c.Physio);
                                 if (t.Manager != null)
                                     l.Add(t.Manager);
                             }
@@ -478,12 +479,13 @@ namespace ZalsaTia.ActionsCenter
                         if (cl.Chairman != null)
                             ll.Add(cl.Chairman);
 
+                        if (cl.Coaches != null)
+                            ll.AddRange(cl.Coaches);
+                        if (cl.Physio != null)
+                            ll.AddRange(cl.Physio);
+
                         foreach (Team t in cl.Teams)
                         {
-                            if (cl.Coaches != null)
-                                ll.AddRange(cl.Coaches);
-                            if (cl.Physio != null)
-                                ll.AddRange(cl.Physio);
                             if (t.Manager != null)
                                 ll.Add(t.Manager);
                         }

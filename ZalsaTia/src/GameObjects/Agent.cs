@@ -382,8 +382,9 @@ namespace ZalsaTia.GameObjects
                 for (int i = 0; i < numberOfClients; i++)
                 {
                     int clientMemoryAddress = ProcessManager.ReadInt32(clientsPointer + (4 * i));
-                    // The first word of each client object identifies its kind. Only entries equal
-                    // to the version's PlayerValue are taken, and all other entries are skipped.
+                    // The first word of each client object identifies its kind. Entries equal to
+                    // the version's PlayerValue or PlayerStaffValue are taken, and all other
+                    // entries are skipped.
                     int personType = ProcessManager.ReadInt32(clientMemoryAddress);
                     if (personType == Global.version.MemoryAddresses.PlayerValue)
                     {
@@ -395,7 +396,7 @@ namespace ZalsaTia.GameObjects
                             players.Add(player);
                         }
                     }
-                    else if (personType == Global.version.MemoryAddresses.PlayerValue)
+                    else if (personType == Global.version.MemoryAddresses.PlayerStaffValue)
                     {
                         PlayerStaff staff = new PlayerStaff(clientMemoryAddress - PlayerStaffOffsets.PersonMemoryAddress);
                         if (staff != null)

@@ -322,8 +322,11 @@ namespace ZalsaTia.GameObjects
                     {
                         // Trace for "A.B": at i = 0, A is found and its value becomes rs. At i =
                         // 1, B is looked up on the runtime type of that value, and the loop ends
-                        // with p = B and rs = A's value.
+                        // with p = B and rs = A's value. When A's value is null, the walk stops
+                        // there with rs null, so GetObjectPropertyValue returns null.
                         rs = p.GetValue(rs, null);
+                        if (rs == null)
+                            break;
                         tType = rs.GetType();
                     }
                 }

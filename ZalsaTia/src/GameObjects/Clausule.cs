@@ -33,7 +33,7 @@ namespace ZalsaTia.GameObjects
 
         /// <summary>
         /// Depending of ClausuleType: MinimumFeeRelease (amount), NonPromotionRelease (amount), RelegationRelease (amount), SeasonalLandmarkGoalBonus (amount),
-        /// MinimumFeeRelease_ForeignClubs (amount), SellOnFeeProfitPercentage (amount), WageAfterReachingClubCareerLeagueGames (amount) and 
+        /// MinimumFeeRelease_ForeignClubs (amount), SellOnFeeProfitPercentage (percentage), WageAfterReachingClubCareerLeagueGames (amount) and 
         /// MinimumFeeRelease_HigherDivisionClubs (amount).
         /// </summary>
         public int Value
@@ -49,7 +49,6 @@ namespace ZalsaTia.GameObjects
                     case ClausuleType.RelegationRelease:
                     case ClausuleType.SeasonalLandmarkGoalBonus:
                     case ClausuleType.MinimumFeeRelease_ForgeinClubs:
-                    case ClausuleType.SellOnFeeProfitPercentage:
                     case ClausuleType.WageAfterReachingClubCareerLeagueGames:
                     case ClausuleType.MinimumFeeRelease_HigherDivisionClubs:
                         return CurrencyConverter.ConvertToUsedCurrency(ProcessManager.ReadInt32(MemoryAddress + 0x4), false);
@@ -68,7 +67,6 @@ namespace ZalsaTia.GameObjects
                     case ClausuleType.RelegationRelease:
                     case ClausuleType.SeasonalLandmarkGoalBonus:
                     case ClausuleType.MinimumFeeRelease_ForgeinClubs:
-                    case ClausuleType.SellOnFeeProfitPercentage:
                     case ClausuleType.WageAfterReachingClubCareerLeagueGames:
                     case ClausuleType.MinimumFeeRelease_HigherDivisionClubs:
                         ProcessManager.WriteInt32(CurrencyConverter.ConvertToGameCurrency(value, false), MemoryAddress + 0x4);

@@ -3,8 +3,8 @@
  * six setters overwrites them for the running game version and platform before records are read.
  * setDefaultValues restores the initializer layout, and the other setters cover FM 11 and FM 12
  * builds on Windows and Mac. Offsets are added to a record's base address, so with a record at
- * 0x2000 and the FM 12.0.1 layout, HomeReputation lies at 0x2038. The FM 12 setters do not assign
- * DateOfBirth, which keeps the value from whichever setter ran before.
+ * 0x2000 and the FM 12.0.1 layout, HomeReputation lies at 0x2038. No FM 12 value for DateOfBirth
+ * stands in the code, so the FM 12 setters apply the FM 11 layout's 0x7C.
  */
 namespace ZalsaTia.Offsets
 {
@@ -144,6 +144,7 @@ namespace ZalsaTia.Offsets
             PersonMemoryAddress = 0x48;
             PersonalityAttributes = 0xAC;
             RelationsAddress = 0xB0;
+            DateOfBirth = 0x7C;
 
             ContractPointer = 0xD8;
             NationalTeam = 0x144;
@@ -180,6 +181,7 @@ namespace ZalsaTia.Offsets
             PersonMemoryAddress = 0x50;
             PersonalityAttributes = 0xC4;
             RelationsAddress = 0xC8;
+            DateOfBirth = 0x7C;
 
             ContractPointer = 0xF0;
             NationalTeam = 0x17C;
@@ -215,6 +217,7 @@ namespace ZalsaTia.Offsets
             PersonMemoryAddress = 0x50;
             PersonalityAttributes = 0xC0;
             RelationsAddress = 0xC4;
+            DateOfBirth = 0x7C;
 
             ContractPointer = 0xEC;
             NationalTeam = 0x178;

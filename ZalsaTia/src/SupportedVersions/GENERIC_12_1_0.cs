@@ -732,6 +732,9 @@ namespace ZalsaTia.SupportedVersions
                 ActiveObject = new ZalsaTia.Attributes.MemoryAddressAttribute();
                 ActiveObject.BytesToSkip = 72;
                 ActiveObject.CountLength = 4;
+                // Starts at the date address; only SetActiveObject and a loaded CurrentScreen line
+                // move it, so the date searches and LoadFromCode keep a calibrated address.
+                ActiveObject.Address = CurrentDateTime.Address;
 
                 RetireDates = new MemoryAddressAttribute();
                 RetireDates.Type = MemoryAddressAttribute.CountType.FM2012;
@@ -833,8 +836,6 @@ namespace ZalsaTia.SupportedVersions
                 this.MediaSource.Address = CurrentDateTime.Address - 508;
                 this.Stadium.Address = CurrentDateTime.Address - 452;
                 this.CurrentDateTime.Address = CurrentDateTime.Address;
-                // The active-object address is reset to the date address on every call.
-                this.ActiveObject.Address = CurrentDateTime.Address;
                 this.Language.Address = CurrentDateTime.Address - 504;
                 // Subtracting -52 places LanguagesSpoken 52 bytes above the date, the only table
                 // placed after it.

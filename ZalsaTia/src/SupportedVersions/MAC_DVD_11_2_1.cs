@@ -208,10 +208,12 @@ namespace ZalsaTia.SupportedVersions {
                 this.Continent.Address = 0x3db78f8;
                 this.Injury.Address = 0x3db7900;
                 this.LocalRegion.Address = 0x3db790c;
+                this.Language.Address = 0x3db7908;
                 this.MediaSource.Address = 0x3db792c;
                 this.Stadium.Address = 0x3db793c;
                 // SupportsProcess reads its test date from this address.
                 this.CurrentDateTime.Address = 0x3db7a98;
+                this.LanguagesSpoken.Address = 0x3db7ab0;
 
                 // Replaces the SaveGameOffset set in the first pass.
                 this.SaveGameOffset = 0x3c0d7e0;

@@ -163,7 +163,7 @@ namespace ZalsaTia.SupportedVersions
                 RetireDates.Address = 36798032;
                 TransfersInfo.Address = 36799776;
                 TransfersDate.Address = 36799828;
-                Language.Address = 64847840;
+                Language.Address = 64847848;
                 LanguagesSpoken.Address = 64848272;
             }
         }

@@ -190,7 +190,7 @@ namespace ZalsaTia.SupportedVersions {
                 this.RetireDates.Address = 36798032;
                 this.TransfersInfo.Address = 36799776;
                 this.TransfersDate.Address = 36799828;
-                this.Language.Address = 65393728;
+                this.Language.Address = 65393736;
                 this.LanguagesSpoken.Address = 65394160;
 
             }

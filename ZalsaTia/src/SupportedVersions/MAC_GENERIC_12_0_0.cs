@@ -790,7 +790,7 @@ namespace ZalsaTia.SupportedVersions
                 this.LocalRegion.Address = this.CurrentDateTime.Address - 412; // OK
                 this.MediaSource.Address = this.CurrentDateTime.Address - 380; // OK
                 this.Stadium.Address = this.CurrentDateTime.Address - 364; // OK
-                this.Language.Address = this.CurrentDateTime.Address - 408;
+                this.Language.Address = this.CurrentDateTime.Address - 416;
                 // Subtracting -24 adds 24, so LanguagesSpoken lies above the date, at 68217248 for
                 // the initial address.
                 this.LanguagesSpoken.Address = this.CurrentDateTime.Address - -24;

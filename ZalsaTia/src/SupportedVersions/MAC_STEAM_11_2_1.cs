@@ -206,11 +206,12 @@ namespace ZalsaTia.SupportedVersions {
                 this.Continent.Address = 0x3db53f8;
                 this.Injury.Address = 0x3db5400;
                 this.LocalRegion.Address = 0x3db540c;
+                this.Language.Address = 0x3db5408;
                 this.MediaSource.Address = 0x3db542c;
                 this.Stadium.Address = 0x3db543c;
-                // CurrentDateTime is 0x24f4 below the DVD build, not 0x2500. SupportsProcess reads
-                // its test date here.
-                this.CurrentDateTime.Address = 0x3db55a4;
+                // SupportsProcess reads its test date here.
+                this.CurrentDateTime.Address = 0x3db5598;
+                this.LanguagesSpoken.Address = 0x3db55b0;
 
                 // Replaces the first-pass SaveGameOffset and is 0x2500 below the DVD build's
                 // value.

@@ -160,7 +160,7 @@ namespace ZalsaTia.SupportedVersions
                 RetireDates.Address = 36798032;
                 TransfersInfo.Address = 36799776;
                 TransfersDate.Address = 36799828;
-                Language.Address = 64842208;
+                Language.Address = 64842216;
                 LanguagesSpoken.Address = 64842640;
             }
         }

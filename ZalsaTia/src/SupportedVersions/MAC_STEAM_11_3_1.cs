@@ -167,7 +167,7 @@ namespace ZalsaTia.SupportedVersions
                 RetireDates.Address = 36798032;
                 TransfersInfo.Address = 36799776;
                 TransfersDate.Address = 36799828; 
-                Language.Address = 65387968;
+                Language.Address = 65387976;
                 LanguagesSpoken.Address = 65388400;
             }
         }

@@ -328,8 +328,7 @@ namespace ZalsaTia.SupportedVersions
                 TransfersDate.Address = 36799828;
                 //////////////// Dynamic Memory
 
-                Language.Address = 68204528;
-                // Language, assigned just above, uses the same address value as Country.
+                Language.Address = 68204520;
                 LanguagesSpoken.Address = 68204960;
                 // This replaces the SaveGameOffset set earlier, so it is the value the constructor
                 // finishes with.

@@ -315,7 +315,7 @@ namespace ZalsaTia.SupportedVersions
                 RetireDates.Address = 36798032;
                 TransfersInfo.Address = 36799776;
                 TransfersDate.Address = 36799828;
-                Language.Address = 68216816;
+                Language.Address = 68216808;
                 LanguagesSpoken.Address =68217248;
             }
         }

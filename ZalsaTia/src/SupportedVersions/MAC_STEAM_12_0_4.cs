@@ -102,9 +102,9 @@ namespace ZalsaTia.SupportedVersions
                 // are specific to this release and are used as given.
                 PlayerValue = 64612008;
                 StaffValue = 64593496;
-                PlayerStaffValue = 64744016;
+                PlayerStaffValue = 64625296;
                 AgentValue = 0;
-                GamerValue = 64778400;
+                GamerValue = 64659680;
                 LeagueOffsets.GROUP_COMPETITION_VALUE = 31786668;
                 LeagueOffsets.NORMAL_COMPETITION_VALUE = 31744164;
                 RightFinancesValue = 64646920;
@@ -306,7 +306,7 @@ namespace ZalsaTia.SupportedVersions
                 RetireDates.Address = 36798032;
                 TransfersInfo.Address = 36799776;
                 TransfersDate.Address = 36799828;
-                Language.Address = 68098096;
+                Language.Address = 68098088;
                 LanguagesSpoken.Address = 68098528;
             }
         }

@@ -49,16 +49,20 @@ namespace NORVATEC_GUI.Core.Exporters
         /// <summary>
         /// This runs on a thread-pool thread, so ProgressChanged and ProgressTotalChanged handlers
         /// are called off the UI thread and must marshal any control updates themselves. A player
-        /// whose DisplayedName is X, in folder F, is written to F\X.pxml.
+        /// whose DisplayedName is X, in folder F, is written to F\X.pxml; a later player of the
+        /// same name gets its ID added, F\X 8.pxml, so no profile overwrites another.
         /// </summary>
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             Total = listPlayers.Count;
             Exception exc = null;
             string completename;
+            HashSet<string> written = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (var player in listPlayers)
             { 
                 completename = player.DisplayedName;
+                if (!written.Add(completename))
+                    completename += " " + player.ID;
                 player.ExportToXML(folderPath + '\\' + completename + ".pxml", out exc);
                 if (exc != null)
                 {
