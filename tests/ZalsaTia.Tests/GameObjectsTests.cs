@@ -21,18 +21,16 @@ namespace ZalsaTia.Tests
             image.Dispose();
         }
 
-        private void Int32(int address, int value) { BitConverter.GetBytes(value).CopyTo(image.Bytes, address); }
-
         [Fact]
         public void AnAgentsClientsHoldItsPlayersAndPlayerStaff()
         {
             image.AddPlayer(0x100, 7, 12, 20, 140, 170, new DateTime(1990, 5, 1));
-            Int32(0x100 + PlayerOffsets.PersonMemoryAddress, 0x51);
-            Int32(0x1200, 0x52);                                   // a player-staff person block
-            Int32(0x1000 + AgentOffsets.ClientList, 0x1100);       // list header {begin, end, capacity}
-            Int32(0x1004 + AgentOffsets.ClientList, 0x1108);
-            Int32(0x1100, 0x100 + PlayerOffsets.PersonMemoryAddress);
-            Int32(0x1104, 0x1200);
+            image.Int32(0x100 + PlayerOffsets.PersonMemoryAddress, 0x51);
+            image.Int32(0x1200, 0x52);                                   // a player-staff person block
+            image.Int32(0x1000 + AgentOffsets.ClientList, 0x1100);       // list header {begin, end, capacity}
+            image.Int32(0x1004 + AgentOffsets.ClientList, 0x1108);
+            image.Int32(0x1100, 0x100 + PlayerOffsets.PersonMemoryAddress);
+            image.Int32(0x1104, 0x1200);
             image.Attach(false);
             Global.version.MemoryAddresses.PlayerValue = 0x51;
             Global.version.MemoryAddresses.PlayerStaffValue = 0x52;
@@ -55,9 +53,9 @@ namespace ZalsaTia.Tests
         [Fact]
         public void AClausesAmountIsShownInTheChosenCurrencyAndAPercentageIsNot()
         {
-            Int32(0x1004, 1000);
+            image.Int32(0x1004, 1000);
             image.Bytes[0x1008] = (byte)ClausuleType.MinimumFeeRelease;
-            Int32(0x1014, 20);
+            image.Int32(0x1014, 20);
             image.Bytes[0x1018] = (byte)ClausuleType.SellOnFeeProfitPercentage;
             image.Attach(false);
             Config before = NORVATECSettings.Config;

@@ -84,6 +84,6 @@ namespace ZalsaTia.Tests
 
         private void Int16(int address, short value) { BitConverter.GetBytes(value).CopyTo(Bytes, address); }
 
-        private void Int32(int address, int value) { BitConverter.GetBytes(value).CopyTo(Bytes, address); }
+        public void Int32(int address, int value) { BitConverter.GetBytes(value).CopyTo(Bytes, address); }
     }
 }
